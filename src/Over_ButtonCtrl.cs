@@ -30,12 +30,12 @@ public class Over_ButtonCtrl : MonoBehaviour {
       if(Game_WarpJudge.stage == 7){
         stafff = true;
       }
+      if(Game_WarpJudge.level == 2){
+        Game_WarpJudge.goalf[Game_WarpJudge.stage] = true;
+      }
       if(Game_WarpJudge.cstage == Game_WarpJudge.stage){
           Game_WarpJudge.cstage = Mathf.Max(Game_WarpJudge.stage + 1, Game_WarpJudge.cstage);
           Game_WarpJudge.stage = Mathf.Min(Game_WarpJudge.cstage, 7);
-      }
-      if(Game_WarpJudge.level == 2){
-        Game_WarpJudge.goalf[Game_WarpJudge.stage] = true;
       }
       SaveFile();
     }else{
