@@ -4,7 +4,7 @@ using UnityEngine;
 /// 敵の挙動・体力を制御するためのクラスです。
 /// <para> </para>
 /// </summary>
-public class Game_EnemyCtrl : MonoBehaviour
+public partial class Game_EnemyCtrl : MonoBehaviour
 {
     // ********************
     // 各種パラメータを入れる

@@ -3,35 +3,11 @@ using UnityEngine.UI;
 using System.Linq;
 
 public partial class Game_EnemyCtrl : MonoBehaviour {
-  int enid;  //差し替えをした再出現を防ぐ
-  int enn;  //敵キャラの番号
   int enhitz;  //0:上から下に食らう　1:下から上,2:左右
-  bool enhitb;  //hitする(true)、通り抜ける(false)
-  float enx;  //X座標
-  float eny;  //Y座標
-  float envx;  //移動予定X座標
-  float envy;  //移動予定Y座標
-  float encvx;  //加速度（X）
-  float encvy;  //加速度（Y）
-  bool endie;  //死んだらtrue
-  int ent;  //番号がつけられてからのカウント
-  bool eng;  //どっちにも当たらないように
-  int enlife;  //残機
-  int endam;  //自分が攻撃されて光ってる時間
-  int enmutd;  //被ダメージ時の無敵時間
-  int enmutg;  //ダメージを与える間隔
-  GameObject enlift;  //この敵が乗っているリフト
-  GameObject[] enp;  //親
   bool enbv;  //横にいないとき
   int anic;  //描画するグラフィック番号
-  float px;  //自分の当たり判定
-  float py;
-  float w;
-  float h;
-  bool destroyf;  //DestroyObject発動したらtrue
 
   Sprite[] Chr;
-  Game_SpHitBG SHB;  //背景との当たり判定
   Game_MyCtrl myMC;  //自機を動かしているスクリプト
   SpriteRenderer enSR;  //自分の画像
   BoxCollider2D enBC;

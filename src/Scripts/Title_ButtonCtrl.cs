@@ -10,13 +10,13 @@ public class Title_ButtonCtrl : MonoBehaviour
     private int pbc;
     private Vector2 tp;
     private Collider2D col;
-    public static int bgmvol;
-    public static int sevol;
+    public static int bgmvol = 2;
+    public static int sevol = 2;
     public Sprite[] Chr;
     private SoundManager soundM;
 
-    public static int[,] keyconf = new int[2, 9];
-    public static int[,] padconf = new int[2, 5];
+    public static int[,] keyconf = new int[2, 9] { { 96, 30, 62, 82, 20, 99, 101, 80, 0 }, { 51, 45, 47, 49, 46, 44, 48, 52, 0 } };
+    public static int[,] padconf = new int[2, 5] { { 3, 2, 5, 8, 0 }, { 23, 22, 25, 28, 0 } };
 
     private void Start()
     {
