@@ -34,4 +34,133 @@ public class StageTests
             try { p.Run(90); } catch (System.Exception e) { throw new System.Exception("enemy " + n, e); }
         }
     }
+
+    [Fact]
+    public void StageStartsWithFieldPlayerBgmAndEnemiesThatSpawnAsItScrolls()
+    {
+        Play p = Game("5 hold RightArrow 200\n").Run(1);
+        Assert.True(p.Has("BGM play bgm01"));
+        Assert.Equal(0, Game_WarpJudge.gamef);
+        Assert.Equal(new Vector2(40, 48), P1.GetPos());
+        Assert.NotNull(Play.Find("Chip_0_0"));
+        Assert.Single(Enemies(0));
+        Assert.Empty(Enemies(4));
+        p.Run(150);
+        Assert.Equal(1, Game_WarpJudge.gamef);
+        Assert.True(P1.GetPos().x > 200);
+        Assert.True(Game_FieldScrl.scrx > 0);
+
+        // 倒した敵はしばらく出ない
+        Game_EnemyCtrl e = Enemies(1)[0];
+        int id = e.GetID();
+        e.DestroyEnemy(true);
+        p.Run(1);
+        Assert.Equal(899, Game_StageInit.fldenrc[id]);
+        Play.Find("BGParent_Main").GetComponent<Game_FieldScrl>().BGScr(true);
+        Assert.Empty(Enemies(1));
+    }
+
+    [Fact]
+    public void PlayerRunsStopsJumpsLandsAndFallsIntoAGap()
+    {
+        Play p = Game("50 hold RightArrow 10\n90 hold C 20\n").Run(61);
+        Assert.InRange(P1.GetPos().x, 45, 75);
+        p.Run(20);
+        float x = P1.GetPos().x;
+        p.Run(5);
+        Assert.Equal(x, P1.GetPos().x);
+        p.Run(14);
+        Assert.True(P1.GetPos().y > 70);
+        p.Run(60);
+        Assert.Equal(48, P1.GetPos().y);
+        Assert.Equal(0, P1.GetJump());
+
+        // 穴に落ちるとミス
+        P1.SetPos(new Vector2(21 * 16 + 8, 48));
+        p.Run(60);
+        Assert.True(Game_WarpJudge.missf);
+    }
+
+    [Fact]
+    public void ABlockStopsThePlayerUntilAnAttackBreaksIt()
+    {
+        Play p = Game().Run(50);
+        P1.SetPos(new Vector2(22 * 16 + 8, 48));
+        Input.PlanKey(Host.frame, KeyCode.RightArrow, 30);
+        p.Run(30);
+        Assert.InRange(P1.GetPos().x, 24 * 16 - 8, 24 * 16 - 7);
+        Input.PlanKey(Host.frame, KeyCode.X, 1);
+        p.Run(40);
+        Assert.True(p.Has("SE play se53"));
+        Assert.Equal(0, Game_StageInit.fldhit[3 * Game_StageInit.fldw + 24]);
+        Assert.Null(Play.Find("Chip_24_3"));
+        Input.PlanKey(Host.frame, KeyCode.RightArrow, 30);
+        p.Run(30);
+        Assert.True(P1.GetPos().x > 24 * 16 + 8);
+    }
+
+    [Fact]
+    public void EachCharacterAttacksAndSpendsSkillOnSpecials()
+    {
+        int[,] range = { { 36, 39 }, { 40, 45 }, { 46, 49 }, { 50, 55 } };
+        for (int c = 0; c < 4; c++)
+        {
+            Game_WarpJudge.mychara = new int[] { c, -1 };
+            Play p = Game();
+            Game_WarpJudge.mychara[0] = c;
+            p.Run(50);
+            Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>().DestroyEnemys();
+            Input.PlanKey(Host.frame, KeyCode.X, 1);
+            bool seen = false;
+            for (int i = 0; i < 30 && !seen; i++) { p.Run(1); for (int n = range[c, 0]; n <= range[c, 1]; n++) seen |= Enemies(n).Length > 0; }
+            Assert.True(seen, "normal attack of " + c);
+            p.Run(60);
+            Game_WarpJudge.myskill[0] = Game_WarpJudge.myskillm[0, 3];
+            Input.PlanKey(Host.frame, KeyCode.Z, 12);
+            p.Run(80);
+            if (c != 1) Assert.True(Game_WarpJudge.myskill[0] < Game_WarpJudge.myskillm[0, 3], "special of " + c);
+        }
+    }
+
+    [Fact]
+    public void AnEnemyTouchingThePlayerHurtsItAndTheItemHeals()
+    {
+        Play p = Game().Run(50);
+        Game_EnemyBorn eb = Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>();
+        eb.DestroyEnemys();
+        p.Run(1);
+        eb.EnemyBorn(-1, 14, P1.GetPos().x + 4, P1.GetPos().y, new GameObject[2], new float[2]);
+        p.Run(5);
+        Assert.Equal(11, Game_WarpJudge.mylife[0]);
+        Assert.True(p.Has("SE play se27"));
+        Assert.Equal(64f * 11 / 12, Play.Find("Guage_Life_1P").GetComponent<SpriteRenderer>().size.x, 3);
+        Game_WarpJudge.mylife[0] = 6;
+        eb.EnemyBorn(-1, 25, P1.GetPos().x, P1.GetPos().y, new GameObject[2], new float[2]);
+        p.Run(20);
+        Assert.Equal(8, Game_WarpJudge.mylife[0]);
+        Assert.True(p.Has("SE play se34"));
+    }
+
+    [Fact]
+    public void TheBossShowsItsGaugeTakesDamageAndOpensTheGateWhenBeaten()
+    {
+        Game_WarpJudge.stage = 0;
+        Play p = Game();
+        Game_WarpJudge.area = 1;
+        p = new Play("game").Run(50);
+        Game_EnemyCtrl boss = Enemies(26)[0];
+        Assert.True(Game_WarpJudge.bossf);
+        Assert.Equal(boss.gameObject, Game_WarpJudge.bossob);
+        SpriteRenderer g = Play.Find("Guage_Boss").GetComponent<SpriteRenderer>();
+        Assert.True(g.enabled);
+        Assert.Equal(64f, g.size.x);
+        boss.DamageEnemy(null, 0, 1, true, 60);
+        Assert.Equal(32f, g.size.x);
+        Assert.Equal(74, Game_StageInit.fld[5 * Game_StageInit.fldw + Game_StageInit.fldw - 1]);
+        boss.DamageEnemy(null, 0, 1, true, 60);
+        p.Run(3);
+        Assert.Equal(0f, g.size.x);
+        Assert.Equal(0, Game_StageInit.fldhit[5 * Game_StageInit.fldw + Game_StageInit.fldw - 1]);
+        Assert.Null(Play.Find("Chip_25_5"));
+    }
 }
