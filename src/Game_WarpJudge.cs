@@ -97,6 +97,7 @@ public class Game_WarpJudge : MonoBehaviour
         }
         GetComponent<Game_FieldScrl>().BGScr(true);
         if (Game_StageInit.obgm != -1) soundM.bgmPlay(Game_StageInit.obgm, 0.25f * Title_ButtonCtrl.bgmvol);
+        if (myMC[1] == null) ChangeMyChr(1);  //2Pなし
         for (int i = 0; i < 4; i++) DrawGuage(i);
     }
 
