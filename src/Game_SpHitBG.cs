@@ -19,6 +19,11 @@ public class Game_SpHitBG
     public bool[] ret_vhrec = new bool[2];
 
     /// <summary>
+    /// この判定を持つ自機（敵では null）。
+    /// </summary>
+    Game_MyCtrl me;
+
+    /// <summary>
     /// 壁に当たると消える弾の番号。
     /// </summary>
     static readonly int[] shots = { 36, 38, 43, 47, 50, 52, 57, 58, 60, 64, 65 };
@@ -44,8 +49,7 @@ public class Game_SpHitBG
         int i, t;
         bool wallf = false;
         int wallh = 0;
-        Game_MyCtrl me = null;
-        if (n < 0) me = GameObject.Find(n == -1 ? "My_1P(Clone)" : "My_2P(Clone)").GetComponent<Game_MyCtrl>();
+        if (n < 0 && me == null) me = GameObject.Find(n == -1 ? "My_1P(Clone)" : "My_2P(Clone)").GetComponent<Game_MyCtrl>();
         bool ladf = me != null && me.GetJump() == 2;
 
         ret_cvx = cvx;
