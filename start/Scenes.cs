@@ -32,7 +32,7 @@ public static partial class Scenes
     {
         GameObject g = new GameObject(name);
         g.tag = tag; g.layer = layer;
-        if (parent != null) g.transform.parent = parent;
+        if (parent != null) { g.transform.parent = parent; g.transform.localScale = new Vector3(1, 1, 1); }
         g.transform.position = new Vector3(x, y, 0);
         return g;
     }

@@ -82,6 +82,27 @@ public class StageTests
     }
 
     [Fact]
+    public void PlayerClimbsTheLadderAndRidesTheLift()
+    {
+        Play p = Game().Run(50);
+        P1.SetPos(new Vector2(30 * 16 + 8, 48));
+        Input.PlanKey(Host.frame, KeyCode.UpArrow, 100);
+        p.Run(110);
+        Assert.Equal(new Vector2(30 * 16 + 8, 8 * 16 + 16), P1.GetPos());
+        Assert.Equal(0, P1.GetJump());
+
+        Game_EnemyCtrl lift = Enemies(24)[0];
+        P1.SetPos(new Vector2(lift.GetPos().x, 80));
+        p.Run(30);
+        Assert.Equal(lift.gameObject, P1.GetLift());
+        float x = P1.GetPos().x, lx = lift.GetPos().x;
+        p.Run(10);
+        Assert.Equal(lift.GetPos().x - lx, P1.GetPos().x - x, 1);
+        Assert.Equal(lift.GetPos().y + 16, P1.GetPos().y);
+        Assert.False(Game_WarpJudge.missf);
+    }
+
+    [Fact]
     public void ABlockStopsThePlayerUntilAnAttackBreaksIt()
     {
         Play p = Game().Run(50);
