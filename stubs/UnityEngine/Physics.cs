@@ -31,6 +31,8 @@ namespace UnityEngine
         public Rect(float x, float y, float w, float h) { this.x = x; this.y = y; this.w = w; this.h = h; }
         public bool Contains(Vector2 p) { return p.x >= x && p.x <= x + w && p.y >= y && p.y <= y + h; }
         public bool Overlaps(Rect o) { return x < o.x + o.w && o.x < x + w && y < o.y + o.h && o.y < y + h; }
+        // 接触の余白（Unity の既定 0.01）を両側に足した箱。触れているだけでも重なりとする
+        public Rect Grow(float m) { return new Rect(x - m, y - m, w + 2 * m, h + 2 * m); }
     }
 
     public static class Physics2D

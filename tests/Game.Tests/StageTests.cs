@@ -121,9 +121,17 @@ public class StageTests
     }
 
     [Fact]
-    public void EachCharacterAttacksAndSpendsSkillOnSpecials()
+    public void EachCharacterAttacksAndSpendsSkillOnEachSpecial()
     {
         int[,] range = { { 36, 39 }, { 40, 45 }, { 46, 49 }, { 50, 55 } };
+        // 技ごとのキー: 技だけ、↑+技、↓+技、攻撃+技（あーちゃん）、技を押し続ける（たっくん）
+        KeyCode[][,] keys =
+        {
+            new KeyCode[,] { { KeyCode.Z, KeyCode.Z }, { KeyCode.UpArrow, KeyCode.Z }, { KeyCode.None, KeyCode.Z } },
+            new KeyCode[,] { { KeyCode.Z, KeyCode.Z }, { KeyCode.DownArrow, KeyCode.Z }, { KeyCode.X, KeyCode.Z } },
+            new KeyCode[,] { { KeyCode.Z, KeyCode.Z }, { KeyCode.DownArrow, KeyCode.Z }, { KeyCode.UpArrow, KeyCode.Z } },
+            new KeyCode[,] { { KeyCode.Z, KeyCode.Z }, { KeyCode.UpArrow, KeyCode.Z }, { KeyCode.DownArrow, KeyCode.Z } },
+        };
         for (int c = 0; c < 4; c++)
         {
             Game_WarpJudge.mychara = new int[] { c, -1 };
@@ -132,15 +140,31 @@ public class StageTests
             p.Run(50);
             Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>().DestroyEnemys();
             Input.PlanKey(Host.frame, KeyCode.X, 1);
-            bool seen = false;
-            for (int i = 0; i < 30 && !seen; i++) { p.Run(1); for (int n = range[c, 0]; n <= range[c, 1]; n++) seen |= Enemies(n).Length > 0; }
-            Assert.True(seen, "normal attack of " + c);
-            p.Run(60);
-            Game_WarpJudge.myskill[0] = Game_WarpJudge.myskillm[0, 3];
-            Input.PlanKey(Host.frame, KeyCode.Z, 12);
-            p.Run(80);
-            if (c != 1) Assert.True(Game_WarpJudge.myskill[0] < Game_WarpJudge.myskillm[0, 3], "special of " + c);
+            Assert.True(Attack(p, range[c, 0], range[c, 1]) == 1, "normal attack of " + c);
+            for (int atn = 2; atn <= 4; atn++)
+            {
+                int full = Game_WarpJudge.myskill[0] = Game_WarpJudge.myskillm[0, 3];
+                Input.PlanKey(Host.frame, keys[c][atn - 2, 0], 8);
+                Input.PlanKey(Host.frame + 1, keys[c][atn - 2, 1], keys[c][atn - 2, 0] == KeyCode.None ? 20 : 1);
+                Assert.True(Attack(p, range[c, 0], range[c, 1]) == atn, "special " + atn + " of " + c);
+                Assert.Equal(full - Game_WarpJudge.myskillm[0, atn - 2], Game_WarpJudge.myskill[0]);
+            }
         }
+    }
+
+    /// <summary>攻撃が終わるまで進め、出た攻撃の番号を返します（その子の攻撃物が出なければ 0）。</summary>
+    static int Attack(Play p, int from, int to)
+    {
+        int atn = 0;
+        bool seen = false;
+        for (int i = 0; i < 150 && (i < 5 || P1.GetAttackNum() != 0); i++)
+        {
+            p.Run(1);
+            atn = Mathf.Max(atn, P1.GetAttackNum());
+            for (int n = from; n <= to; n++) seen |= Enemies(n).Length > 0;
+        }
+        p.Run(30);
+        return seen ? atn : 0;
     }
 
     [Fact]
