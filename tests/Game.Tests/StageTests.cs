@@ -168,6 +168,21 @@ public class StageTests
     }
 
     [Fact]
+    public void AnAttackBeatsAnEnemyWithABurst()
+    {
+        Play p = Game().Run(50);
+        Game_EnemyBorn eb = Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>();
+        eb.DestroyEnemys();
+        p.Run(1);
+        eb.EnemyBorn(-1, 0, P1.GetPos().x + 30, P1.GetPos().y, new GameObject[2], new float[2]);
+        p.Run(2);
+        Input.PlanKey(Host.frame, KeyCode.X, 1);
+        p.Until("SE play se52", 30).Run(1);
+        Assert.Empty(Enemies(0));
+        Assert.Equal(12, Enemies(70).Length);
+    }
+
+    [Fact]
     public void AnEnemyTouchingThePlayerHurtsItAndTheItemHeals()
     {
         Play p = Game().Run(50);
