@@ -45,6 +45,7 @@ public class Game_WarpJudge : MonoBehaviour
     SpriteRenderer[] faceSR = new SpriteRenderer[2];
     int bosslifem = 1;
     int endc;  //シーン移動までの時間
+    bool warpf;  //敵を消した次のフレームでエリアを読み込む（Destroy は フレームの終わりまで待つため）
     string endscene;
     Game_MyCtrl[] myMC = new Game_MyCtrl[2];
     Game_EnemyBorn enpEB;
@@ -169,8 +170,14 @@ public class Game_WarpJudge : MonoBehaviour
                 mylife[0] = mylifem[0];
                 mylife[1] = mylifem[1];
                 enpEB.DestroyEnemys();
-                StartArea();
+                warpf = true;
             }
+            return;
+        }
+        if (warpf)
+        {
+            warpf = false;
+            StartArea();
             return;
         }
 
@@ -181,7 +188,7 @@ public class Game_WarpJudge : MonoBehaviour
             {
                 area++;
                 enpEB.DestroyEnemys();
-                StartArea();
+                warpf = true;
             }
             else
             {

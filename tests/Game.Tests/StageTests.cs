@@ -4,7 +4,7 @@ using Xunit;
 
 public class StageTests
 {
-    static Play Game(string script = "", int level = 0)
+    internal static Play Game(string script = "", int level = 0)
     {
         Game_WarpJudge.stage = 0; Game_WarpJudge.area = -1; Game_WarpJudge.level = level; Game_WarpJudge.zanki = 3;
         Game_WarpJudge.mychara = new int[] { 0, -1 }; Game_WarpJudge.mylifem = new int[] { 12, 12 }; Game_WarpJudge.mylife = new int[] { 12, 12 };
@@ -13,8 +13,8 @@ public class StageTests
         return new Play("game", script);
     }
 
-    static Game_MyCtrl P1 { get { return Play.Find("My_1P(Clone)").GetComponent<Game_MyCtrl>(); } }
-    static Game_EnemyCtrl[] Enemies(int num)
+    internal static Game_MyCtrl P1 { get { return Play.Find("My_1P(Clone)").GetComponent<Game_MyCtrl>(); } }
+    internal static Game_EnemyCtrl[] Enemies(int num)
     {
         return Host.AllObjects().Select(g => g.GetComponent<Game_EnemyCtrl>()).Where(e => e != null && e.GetNum() == num).ToArray();
     }
