@@ -10,6 +10,11 @@ public class BGParent : MonoBehaviour
     /// </summary>
     public Sprite[] chipChr;
 
+    /// <summary>
+    /// 遠景の絵。Game_StageInit.bbg で引きます。
+    /// </summary>
+    public Sprite[] bbgChr;
+
     GameObject[] chipGO = new GameObject[0];
     Transform chipTR;
 
@@ -18,6 +23,7 @@ public class BGParent : MonoBehaviour
     /// </summary>
     public void DrawBG()
     {
+        GameObject.Find("backg").GetComponent<SpriteRenderer>().sprite = bbgChr[Game_StageInit.bbg];
         if (chipTR != null) Destroy(chipTR.gameObject);
         chipTR = new GameObject("Chips").transform;
         chipTR.parent = transform;

@@ -58,7 +58,9 @@ public static partial class Scenes
         Spr(Obj("Lake", -2f, -1.2f), "lake");
         Spr(Obj("Fog", 3f, -1.2f), "fog");
         GameObject bg = Obj("BGParent_Main", 0, 0);
-        bg.AddComponent<BGParent>().chipChr = Sheet("chip", 160);
+        BGParent bgp = bg.AddComponent<BGParent>();
+        bgp.chipChr = Sheet("chip", 160);
+        bgp.bbgChr = Sheet("backg", 10);
         bg.AddComponent<Game_FieldScrl>();
         bg.AddComponent<Game_WarpJudge>().faceChr = Sheet("face", 4);
         Obj("EnemyParent", 0, 0).AddComponent<Game_EnemyBorn>();

@@ -83,6 +83,20 @@ public class FlowTests
     }
 
     [Fact]
+    public void AnAutoScrollingAreaEntersAtItsLeftEdgeAndScrollsByItself()
+    {
+        Play p = StageTests.Game();
+        Game_WarpJudge.stage = 5;
+        p.Run(1);
+        Assert.Equal(1, Game_StageInit.autoscr);
+        Assert.Equal(0, Game_FieldScrl.scrx);
+        p.Run(200);
+        Assert.InRange(Game_FieldScrl.scrx, 60, 110);
+        Assert.Equal(40, P1.GetPos().x);
+        Assert.Equal("backg_6", Play.Find("backg").GetComponent<SpriteRenderer>().sprite.name);
+    }
+
+    [Fact]
     public void TwoPlayersKeyMakes2PLeaveAndJoinAgainWithItsGauges()
     {
         Game_WarpJudge.stage = 0; Game_WarpJudge.area = -1; Game_WarpJudge.level = 0;
