@@ -103,6 +103,31 @@ public class StageTests
     }
 
     [Fact]
+    public void AConveyorCarriesTheStandingPlayerAndAShotVanishesAtAWall()
+    {
+        Play p = Game();
+        Game_WarpJudge.stage = 1;
+        p.Run(50);
+        Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>().DestroyEnemys();
+        P1.SetPos(new Vector2(26 * 16 + 8, 48));
+        p.Run(30);
+        Assert.True(P1.GetPos().x > 26 * 16 + 20);
+
+        // 開けた所では飛び続ける弾が、門の手前では消える
+        Game_WarpJudge.stage = 0; Game_WarpJudge.area = 1;
+        p = new Play("game").Run(50);
+        int[] life = new int[2];
+        for (int k = 0; k < 2; k++)
+        {
+            P1.SetPos(new Vector2(k == 0 ? 40 : 23 * 16 + 8, 48));
+            Input.PlanKey(Host.frame, KeyCode.X, 1);
+            p.Run(2);
+            for (int i = 0; i < 60; i++) { p.Run(1); if (Enemies(36).Length > 0) life[k]++; }
+        }
+        Assert.True(life[0] > 10 && life[1] > 0 && life[1] < 4, life[0] + " " + life[1]);
+    }
+
+    [Fact]
     public void ABlockStopsThePlayerUntilAnAttackBreaksIt()
     {
         Play p = Game().Run(50);
