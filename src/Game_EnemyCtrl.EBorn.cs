@@ -37,9 +37,15 @@ public partial class Game_EnemyCtrl : MonoBehaviour
             ena[0] = settei[1];
             ena[1] = settei[2];
         }
-        if (num == 63)
+        if (num == 63)  //妹は部屋のボスにつく（ボスより後に置く）
         {
-            enp = new GameObject[2] { Game_WarpJudge.bossob, null };
+            GameObject boss = Game_WarpJudge.bossob;
+            for (int i = 0; i < enpEB.transform.childCount && boss == null; i++)
+            {
+                int bn = enpEB.transform.GetChild(i).GetComponent<Game_EnemyCtrl>().GetNum();
+                if (26 <= bn && bn <= 35) boss = enpEB.transform.GetChild(i).gameObject;
+            }
+            enp = new GameObject[2] { boss, null };
         }
         if (num == 40 || num == 44)
         {
@@ -55,6 +61,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
         // 当たりの種類: [0] 1 自機に当たる 2 自機の攻撃 3 乗れる  [1] 0 当たらない 1 当たる 2 はじく
         enhitz = 0;
         if (num == 24) enhitt = new int[2] { 3, 0 };
+        else if (num == 22) enhitt = new int[2] { 1, 0 };  //炎は攻撃を通す（倒されると絵の番号が尽きる）
         else if (36 <= num && num <= 55) enhitt = new int[2] { 2, 0 };
         else if (69 <= num) enhitt = new int[2] { 0, 0 };
         else if (num == 25 || 56 <= num) enhitt = new int[2] { 1, (num == 62 || num == 63) ? 1 : 0 };

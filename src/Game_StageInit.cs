@@ -164,7 +164,7 @@ public static class Game_StageInit
                     new int[] { 42, 2, 5, 0, 0 },
                 },
             },
-            new Area { bgm = 7, bbg = 2, lakeh = 40, map = bossRoom, en = new int[][] { new int[] { 18, 2, 28, 0, 0 } } },
+            new Area { bgm = 7, bbg = 2, lakeh = 40, map = bossRoom, en = new int[][] { new int[] { 18, 2, 28, 0, 0 }, new int[] { 8, 6, 63, 2, 0 } } },
         },
         // ステージ4: 霧の廃地
         new Area[]

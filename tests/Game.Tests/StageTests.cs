@@ -227,6 +227,39 @@ public class StageTests
     }
 
     [Fact]
+    public void AttacksPassThroughABurnersFlame()
+    {
+        Game_WarpJudge.mychara = new int[] { 1, -1 };
+        Play p = Game();
+        Game_WarpJudge.mychara[0] = 1;
+        Game_WarpJudge.stage = 4;
+        p.Run(50);
+        Game_EnemyBorn eb = Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>();
+        eb.DestroyEnemys();
+        p.Run(1);
+        eb.EnemyBorn(-1, 22, P1.GetPos().x + 40, P1.GetPos().y, new GameObject[2], new float[2]);
+        for (int i = 0; i < 400; i++)
+        {
+            if (i % 10 == 0) Input.PlanKey(Host.frame, KeyCode.X, 1);
+            Game_WarpJudge.mylife[0] = 12;
+            p.Run(1);
+        }
+        Assert.Single(Enemies(22));
+    }
+
+    [Fact]
+    public void TheSisterInBoss2sRoomPassesItsDamageToTheBoss()
+    {
+        Play p = Game();
+        Game_WarpJudge.stage = 2; Game_WarpJudge.area = 1;
+        p = new Play("game").Run(50);
+        Game_EnemyCtrl boss = Enemies(28)[0], sister = Enemies(63)[0];
+        int life = boss.GetLife();
+        sister.DamageEnemy(null, 0, 1, true, 5);
+        Assert.Equal(life - 5, boss.GetLife());
+    }
+
+    [Fact]
     public void TheBossShowsItsGaugeTakesDamageAndOpensTheGateWhenBeaten()
     {
         Game_WarpJudge.stage = 0;

@@ -36,7 +36,7 @@ public class StagesTests
             p.Run(50);
             while (Game_WarpJudge.gamef == 1)
             {
-                int boss = Enumerable.Range(0, Game_StageInit.fldenc).Select(i => Game_StageInit.flden[i, 2]).FirstOrDefault(n => n >= 26);
+                int boss = Enumerable.Range(0, Game_StageInit.fldenc).Select(i => Game_StageInit.flden[i, 2]).FirstOrDefault(n => 26 <= n && n <= 35);
                 for (int i = 0; i < Game_StageInit.fldenc; i++) seen.Add(Game_StageInit.flden[i, 2]);
                 if (boss != 0)
                 {
@@ -58,6 +58,6 @@ public class StagesTests
         }
         Assert.Equal("demo_0", p.Scene);
         Assert.True(Game_WarpJudge.goalf.All(g => g));
-        Assert.Equal(Enumerable.Range(0, 36), seen.OrderBy(n => n));
+        Assert.Equal(Enumerable.Range(0, 36).Append(63), seen.OrderBy(n => n));
     }
 }
