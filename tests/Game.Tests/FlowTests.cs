@@ -30,7 +30,7 @@ public class FlowTests
     {
         Play p = StageTests.Game("50 hold RightArrow 30\n").Run(80);
         Game_WarpJudge.zanki = 1;
-        Game_EnemyBorn eb = Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>();
+        Game_EnemyBorn eb = StageTests.EB;
         for (int miss = 0; miss < 2; miss++)
         {
             Game_WarpJudge.mylife[0] = 1;

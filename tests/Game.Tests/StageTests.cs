@@ -14,6 +14,7 @@ public class StageTests
     }
 
     internal static Game_MyCtrl P1 { get { return Play.Find("My_1P(Clone)").GetComponent<Game_MyCtrl>(); } }
+    internal static Game_EnemyBorn EB { get { return Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>(); } }
     internal static Game_EnemyCtrl[] Enemies(int num)
     {
         return Host.AllObjects().Select(g => g.GetComponent<Game_EnemyCtrl>()).Where(e => e != null && e.GetNum() == num).ToArray();
@@ -23,7 +24,7 @@ public class StageTests
     public void EveryEnemyNumberRunsItsRoutine()
     {
         Play p = Game().Run(50);
-        Game_EnemyBorn eb = Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>();
+        Game_EnemyBorn eb = EB;
         for (int n = 0; n < 72; n++)
         {
             eb.DestroyEnemys();
@@ -108,7 +109,7 @@ public class StageTests
         Play p = Game();
         Game_WarpJudge.stage = 1;
         p.Run(50);
-        Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>().DestroyEnemys();
+        EB.DestroyEnemys();
         P1.SetPos(new Vector2(26 * 16 + 8, 48));
         p.Run(30);
         Assert.True(P1.GetPos().x > 26 * 16 + 20);
@@ -163,7 +164,7 @@ public class StageTests
             Play p = Game();
             Game_WarpJudge.mychara[0] = c;
             p.Run(50);
-            Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>().DestroyEnemys();
+            EB.DestroyEnemys();
             Input.PlanKey(Host.frame, KeyCode.X, 1);
             Assert.True(Attack(p, range[c, 0], range[c, 1]) == 1, "normal attack of " + c);
             for (int atn = 2; atn <= 4; atn++)
@@ -196,7 +197,7 @@ public class StageTests
     public void AnAttackBeatsAnEnemyWithABurst()
     {
         Play p = Game().Run(50);
-        Game_EnemyBorn eb = Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>();
+        Game_EnemyBorn eb = EB;
         eb.DestroyEnemys();
         p.Run(1);
         eb.EnemyBorn(-1, 0, P1.GetPos().x + 30, P1.GetPos().y, new GameObject[2], new float[2]);
@@ -211,7 +212,7 @@ public class StageTests
     public void AnEnemyTouchingThePlayerHurtsItAndTheItemHeals()
     {
         Play p = Game().Run(50);
-        Game_EnemyBorn eb = Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>();
+        Game_EnemyBorn eb = EB;
         eb.DestroyEnemys();
         p.Run(1);
         eb.EnemyBorn(-1, 14, P1.GetPos().x + 4, P1.GetPos().y, new GameObject[2], new float[2]);
@@ -234,7 +235,7 @@ public class StageTests
         Game_WarpJudge.mychara[0] = 1;
         Game_WarpJudge.stage = 4;
         p.Run(50);
-        Game_EnemyBorn eb = Play.Find("EnemyParent").GetComponent<Game_EnemyBorn>();
+        Game_EnemyBorn eb = EB;
         eb.DestroyEnemys();
         p.Run(1);
         eb.EnemyBorn(-1, 22, P1.GetPos().x + 40, P1.GetPos().y, new GameObject[2], new float[2]);
