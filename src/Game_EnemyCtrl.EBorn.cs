@@ -3,6 +3,11 @@ using UnityEngine;
 public partial class Game_EnemyCtrl : MonoBehaviour
 {
     /// <summary>
+    /// 57 の弾の種類ごとに En_StraightS が使う絵の数。
+    /// </summary>
+    static readonly int[] shotChrN = { 1, 3, 5, 1, 2, 3, 1, 3, 3, 3, 1, 3, 4, 3, 1, 2, 3 };
+
+    /// <summary>
     /// 敵を生成した時の初期化。敵・弾・攻撃・演出の全番号がここを通ります。
     /// </summary>
     /// <param name="id">フィールドの敵番号（-1 は配置以外）</param>
@@ -34,8 +39,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
             // 弾の種類、角度、速さ
             anit[1] = (int)ena[0];
             cl = anit[1];
-            ena[0] = settei[1];
-            ena[1] = settei[2];
+            for (int i = 0; i < 5; i++) ena[i] = settei != null && i + 1 < settei.Length ? settei[i + 1] : 0;
         }
         if (num == 63)  //妹は部屋のボスにつく（ボスより後に置く）
         {
@@ -56,7 +60,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
         if (num == 25 || num == 63) cl = (int)ena[0];
         if (num == 22) cl = 4 * (Game_WarpJudge.stage == 4 ? 0 : Game_WarpJudge.stage == 5 ? 1 : 2) + (int)ena[0];
         Chr = enpEB.ChrPreset(num, cl);
-        if (Chr == null || Chr.Length < 5) Chr = enpEB.ChrPreset(57, 0);  //絵のない番号、足りない弾
+        if (Chr == null || Chr.Length == 0 || (num == 57 && Chr.Length < (cl < shotChrN.Length ? shotChrN[cl] : 1))) Chr = enpEB.ChrPreset(57, 0);  //絵のない番号、足りない弾
 
         // 当たりの種類: [0] 1 自機に当たる 2 自機の攻撃 3 乗れる  [1] 0 当たらない 1 当たる 2 はじく
         enhitz = 0;

@@ -163,6 +163,7 @@ public class Game_SpHitBG
         if (ny + bghy[2] < 0 && me.GetDie() == 0)
         {
             me.SetDie(2);  //下に落ちた
+            ret_cvx = 0;  //横の速さを止めるとミスが始まる
         }
     }
 

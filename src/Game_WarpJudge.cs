@@ -97,6 +97,10 @@ public class Game_WarpJudge : MonoBehaviour
             if (myMC[i] != null) myMC[i].ResetStatus(false, Game_StageInit.startx + i, Game_StageInit.starty, 1);
         }
         GetComponent<Game_FieldScrl>().BGScr(true);
+        for (int i = 0; i < 2; i++)  //始まる前も自機を開始位置に置く
+        {
+            if (myMC[i] != null) myMC[i].transform.position = new Vector3((myMC[i].GetPos().x - Game_FieldScrl.scrx - 200) * 0.01f, (myMC[i].GetPos().y - Game_FieldScrl.scry - 120) * 0.01f, 0);
+        }
         if (Game_StageInit.obgm != -1) soundM.bgmPlay(Game_StageInit.obgm, 0.25f * Title_ButtonCtrl.bgmvol);
         if (myMC[1] == null) ChangeMyChr(1);  //2Pなし
         for (int i = 0; i < 4; i++) DrawGuage(i);

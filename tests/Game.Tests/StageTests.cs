@@ -31,7 +31,10 @@ public class StageTests
             p.Run(1);
             Game_WarpJudge.mylife[0] = 12;
             GameObject parent = n >= 56 && n != 64 ? eb.EnemyBorn(-1, 0, 260, 60, new GameObject[2], new float[2]) : P1.gameObject;
-            eb.EnemyBorn(-1, n, 150, 60, new GameObject[2] { parent, null }, new float[3] { 0, 2, 2 });
+            SpriteRenderer sr = eb.EnemyBorn(-1, n, 150, 60, new GameObject[2] { parent, null }, new float[3] { 0, 2, 2 }).GetComponent<SpriteRenderer>();
+            Sprite[] own = eb.ChrPreset(n, n == 22 ? 8 : 0);  //絵のある番号は自分の絵を使う
+            p.Run(1);
+            Assert.True(own == null || own.Length == 0 || sr.sprite == null || own.Contains(sr.sprite), "sprite of " + n + ": " + sr.sprite?.name);
             try { p.Run(90); } catch (System.Exception e) { throw new System.Exception("enemy " + n, e); }
         }
     }
@@ -43,6 +46,8 @@ public class StageTests
         Assert.True(p.Has("BGM play bgm01"));
         Assert.Equal(0, Game_WarpJudge.gamef);
         Assert.Equal(new Vector2(40, 48), P1.GetPos());
+        Assert.Equal(-1.6f, P1.transform.position.x, 3);
+        Assert.Equal(-0.72f, P1.transform.position.y, 3);
         Assert.NotNull(Play.Find("Chip_0_0"));
         Assert.Single(Enemies(0));
         Assert.Empty(Enemies(4));
@@ -76,8 +81,9 @@ public class StageTests
         Assert.Equal(48, P1.GetPos().y);
         Assert.Equal(0, P1.GetJump());
 
-        // 穴に落ちるとミス
-        P1.SetPos(new Vector2(21 * 16 + 8, 48));
+        // 走って穴に落ちるとミス
+        P1.SetPos(new Vector2(18 * 16, 48));
+        Input.PlanKey(Host.frame, KeyCode.RightArrow, 60);
         p.Run(60);
         Assert.True(Game_WarpJudge.missf);
     }
@@ -225,6 +231,13 @@ public class StageTests
         p.Run(20);
         Assert.Equal(8, Game_WarpJudge.mylife[0]);
         Assert.True(p.Has("SE play se34"));
+
+        // 弾は速さが奇数でも一つ減らす
+        eb.DestroyEnemys();
+        p.Run(120);
+        eb.EnemyBorn(-1, 57, P1.GetPos().x + 4, P1.GetPos().y, new GameObject[2], new float[3] { 0, 24, 3 });
+        p.Run(5);
+        Assert.Equal(7, Game_WarpJudge.mylife[0]);
     }
 
     [Fact]
