@@ -75,6 +75,23 @@ public class Game_SpHitBG
             }
         }
 
+        // 横に自動スクロールする面では画面の後ろの端が自機を押し、壁との間に挟まれるとミス
+        if (me != null && Game_StageInit.autoscr % 2 == 1)
+        {
+            int d = Game_StageInit.autoscr % 4 == 1 ? 1 : -1;
+            float back = d > 0 ? Game_FieldScrl.scrx - (px - w / 2) : Game_FieldScrl.scrx + 400 - (px + w / 2);
+            if ((nx - back) * d < 0)
+            {
+                nx = back;
+                i = d > 0 ? 6 : 4;
+                if ((Solid(GetHit(nx + bghx[i], y + bghy[i])) || Solid(GetHit(nx + bghx[i + 1], y + bghy[i + 1]))) && me.GetDie() == 0)
+                {
+                    me.SetDie(2);
+                    ret_cvx = 0;
+                }
+            }
+        }
+
         // 縦の移動
         float ny = y + vy;
         if (vy <= 0)

@@ -55,6 +55,37 @@ public static class Game_StageInit
         "##########################",
     };
 
+    /// <summary>
+    /// ボス4の部屋（ボスと一緒に右へ自動スクロール、門はなく右端は壁）。
+    /// </summary>
+    static readonly string sky = new string('.', 255) + "#", ground = new string('#', 256);
+    static readonly string[] scrollRoom = new string[]
+    {
+        sky, sky, sky, sky, sky, sky, sky, sky, sky, sky, sky, sky, "..S" + sky.Substring(3), ground, ground,
+    };
+
+    /// <summary>
+    /// ボス6の部屋（左右の穴はボスを倒すと埋まる。左の穴のふたはボスが開ける）。
+    /// </summary>
+    static readonly string[] pitRoom = new string[]
+    {
+        ".........................G",
+        ".........................G",
+        ".........................G",
+        ".........................G",
+        ".........................G",
+        ".........................G",
+        ".........................G",
+        ".........................G",
+        ".........................G",
+        ".........................G",
+        ".........................G",
+        ".........................G",
+        "........S................G",
+        "####################.....#",
+        "#.....##############.....#",
+    };
+
     static readonly Area[][] stages = new Area[][]
     {
         // ステージ1: 平原
@@ -199,7 +230,7 @@ public static class Game_StageInit
                     new int[] { 45, 2, 25, 0, 0 },
                 },
             },
-            new Area { bgm = 7, bbg = 4, fogn = 1, map = bossRoom, en = new int[][] { new int[] { 18, 2, 29, 0, 0 } } },
+            new Area { bgm = 7, bbg = 4, fogn = 1, autoscr = 1, map = scrollRoom, en = new int[][] { new int[] { 18, 2, 29, 0, 0 } } },
         },
         // ステージ5: 山ぎわ
         new Area[]
@@ -305,7 +336,7 @@ public static class Game_StageInit
                     new int[] { 42, 2, 25, 0, 0 },
                 },
             },
-            new Area { bgm = 7, bbg = 7, map = bossRoom, en = new int[][] { new int[] { 18, 2, 32, 0, 0 } } },
+            new Area { bgm = 7, bbg = 7, map = pitRoom, en = new int[][] { new int[] { 18, 12, 32, 0, 0 } } },
             new Area { bgm = 7, bbg = 7, map = bossRoom, en = new int[][] { new int[] { 18, 2, 33, 0, 0 } } },
         },
         // ステージ8: 山の上

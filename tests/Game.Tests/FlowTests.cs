@@ -92,7 +92,14 @@ public class FlowTests
         Assert.Equal(0, Game_FieldScrl.scrx);
         p.Run(200);
         Assert.InRange(Game_FieldScrl.scrx, 60, 110);
-        Assert.Equal(40, P1.GetPos().x);
+        Assert.InRange(P1.GetPos().x - Game_FieldScrl.scrx, 3, 4);  //画面の後ろの端が押す
+
+        // 壁との間に挟まれるとミス
+        int c = Mathf.FloorToInt(P1.GetPos().x / 16) + 1;
+        Game_StageInit.fldhit[2 * Game_StageInit.fldw + c] = Game_SpHitBG.HIT_WALL;
+        Game_StageInit.fldhit[3 * Game_StageInit.fldw + c] = Game_SpHitBG.HIT_WALL;
+        p.Run(60);
+        Assert.True(Game_WarpJudge.missf);
         Assert.Equal("backg_6", Play.Find("backg").GetComponent<SpriteRenderer>().sprite.name);
     }
 

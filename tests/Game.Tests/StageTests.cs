@@ -294,5 +294,30 @@ public class StageTests
         Assert.Equal(0f, g.size.x);
         Assert.Equal(0, Game_StageInit.fldhit[5 * Game_StageInit.fldw + Game_StageInit.fldw - 1]);
         Assert.Null(Play.Find("Chip_25_5"));
+
+        // ボス4は一緒にスクロールする部屋で攻撃を受け、落ちきるとクリア
+        Game_WarpJudge.stage = 3; Game_WarpJudge.area = 1;
+        p = new Play("game").Run(50);
+        boss = Enemies(29)[0];
+        for (int i = 0; i < 6000 && Game_WarpJudge.gamef == 1; i++)
+        {
+            if (i % 8 == 0) Input.PlanKey(Host.frame, KeyCode.X, 1);
+            Game_WarpJudge.mylife[0] = 12;
+            p.Run(1);
+        }
+        Assert.Equal(0, boss.GetLife());
+        Assert.Equal(2, Game_WarpJudge.gamef);
+        Assert.True(Game_FieldScrl.scrx > 400);
+
+        // ボス6を倒すと穴が埋まり、自機は床の上から門を出られる
+        Game_WarpJudge.stage = 6; Game_WarpJudge.area = 1;
+        p = new Play("game").Run(100);
+        Enemies(32)[0].DamageEnemy(null, 0, 1, true, 999);
+        p.Run(300);
+        Assert.Equal(Game_SpHitBG.HIT_WALL, Game_StageInit.fldhit[Game_StageInit.fldw + 2]);
+        Input.PlanKey(Host.frame, KeyCode.RightArrow, 300);
+        p.Run(300);
+        Assert.Equal(2, Game_WarpJudge.area);
+        Assert.False(Game_WarpJudge.missf);
     }
 }
