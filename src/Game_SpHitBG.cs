@@ -76,9 +76,17 @@ public class Game_SpHitBG
         }
 
         // 横に自動スクロールする面では画面の後ろの端が自機を押し、壁との間に挟まれるとミス
+        // 前の端は画面がフィールドの端に着くまで壁になる
         if (me != null && Game_StageInit.autoscr % 2 == 1)
         {
             int d = Game_StageInit.autoscr % 4 == 1 ? 1 : -1;
+            float front = d > 0 ? Game_FieldScrl.scrx + 400 - (px + w / 2) : Game_FieldScrl.scrx - (px - w / 2);
+            if ((d > 0 ? Game_FieldScrl.scrx < Game_StageInit.fldw * 16 - 400 : Game_FieldScrl.scrx > 0) && (nx - front) * d > 0)
+            {
+                nx = front;
+                wallf = true;
+                wallh = d;
+            }
             float back = d > 0 ? Game_FieldScrl.scrx - (px - w / 2) : Game_FieldScrl.scrx + 400 - (px + w / 2);
             if ((nx - back) * d < 0)
             {

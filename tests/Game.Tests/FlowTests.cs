@@ -101,6 +101,19 @@ public class FlowTests
         p.Run(60);
         Assert.True(Game_WarpJudge.missf);
         Assert.Equal("backg_6", Play.Find("backg").GetComponent<SpriteRenderer>().sprite.name);
+
+        // 前の端は画面がフィールドの端に着くまで自機を止め、着いた後は次のエリアへ歩いて出られる
+        while (Game_WarpJudge.missf) p.Run(1);
+        p.Run(1);  //エリアは次のフレームで読み直される
+        for (c = 30; c < 33; c++) Game_StageInit.fldhit[Game_StageInit.fldw + c] = Game_SpHitBG.HIT_WALL;
+        Input.PlanKey(Host.frame, KeyCode.RightArrow, 1500);
+        for (int i = 0; i < 1500 && Game_WarpJudge.area == 0; i++)
+        {
+            Game_WarpJudge.mylife[0] = 12;
+            p.Run(1);
+            if (Game_FieldScrl.scrx < Game_StageInit.fldw * 16 - 400) Assert.InRange(P1.GetPos().x - Game_FieldScrl.scrx, 3, 397);
+        }
+        Assert.Equal(1, Game_WarpJudge.area);
     }
 
     [Fact]
