@@ -80,14 +80,15 @@ public class Game_SpHitBG
         if (me != null && Game_StageInit.autoscr % 2 == 1)
         {
             int d = Game_StageInit.autoscr % 4 == 1 ? 1 : -1;
-            float front = d > 0 ? Game_FieldScrl.scrx + 400 - (px + w / 2) : Game_FieldScrl.scrx - (px - w / 2);
+            float left = Game_FieldScrl.scrx - (px - w / 2), right = Game_FieldScrl.scrx + 400 - (px + w / 2);  //体の箱が画面に収まる x の範囲
+            float front = d > 0 ? right : left;
             if ((d > 0 ? Game_FieldScrl.scrx < Game_StageInit.fldw * 16 - 400 : Game_FieldScrl.scrx > 0) && (nx - front) * d > 0)
             {
                 nx = front;
                 wallf = true;
                 wallh = d;
             }
-            float back = d > 0 ? Game_FieldScrl.scrx - (px - w / 2) : Game_FieldScrl.scrx + 400 - (px + w / 2);
+            float back = d > 0 ? left : right;
             if ((nx - back) * d < 0)
             {
                 nx = back;
