@@ -392,7 +392,7 @@ public class Game_FieldScrl : MonoBehaviour
         fogx[0] = (fogx[0] + 160) % (480 * 400); fogy[0] = (fogy[0] + 80) % (480 * 400 * 2);
         fogx[1] = (fogx[1] - 200 + (480 * 400)) % (480 * 400); fogy[1] = (fogy[1] + 100) % (480 * 400 * 2);
 
-        if (Game_StageInit.bbg == 6) this.backTR.position = new Vector3((-((scrx / 1.25f) + (fogx[0] / 400f) - Mathf.Floor(((scrx / 1.25f) + (fogx[0] / 400f)) / 480) * 480) - 200) * 0.01f, (-((scry / 1.25f) + (fogy[0] / 400f) - Mathf.Floor(((scry / 1.25f) + (fogy[0] / 400f)) / 480 / 2) * 480 * 2) - 120) * 0.01f, 0);
+        if (Game_StageInit.bbg == 6) this.backTR.position = new Vector3((-((scrx / 1.25f) + (fogx[0] / 400f) - Mathf.Floor(((scrx / 1.25f) + (fogx[0] / 400f)) / 480) * 480) - 200) * 0.01f, (-((scry / 1f) + (fogy[0] / 400f) - Mathf.Floor(((scry / 1f) + (fogy[0] / 400f)) / 480 / 2) * 480 * 2) - 120) * 0.01f, 0);
         if (Game_StageInit.fogn != 0) this.fogTR.position = new Vector3((-((scrx / 1f) + (fogx[1] / 400f) - Mathf.Floor(((scrx / 1f) + (fogx[1] / 400f)) / 480) * 480) - 200) * 0.01f, (-((scry / 1f) + (fogy[1] / 400f) - Mathf.Floor(((scry / 1f) + (fogy[1] / 400f)) / 480 / 2) * 480 * 2) - 120) * 0.01f, 0);
     }
 }

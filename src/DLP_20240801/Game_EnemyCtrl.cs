@@ -155,7 +155,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
                         else if (ena[2] > 36) anic = 14;
                         else if (ena[2] > 32) anic = 15;
                         else if (ena[2] > 24) anic = 16;
-                        else if (ena[2] > 24) anic = 15;
+                        else if (ena[2] > 20) anic = 15;
                         else anic = 14;
                     }
                     break;

@@ -181,6 +181,16 @@ public class StageTests
                 Assert.True(Attack(p, range[c, 0], range[c, 1]) == atn, "special " + atn + " of " + c);
                 Assert.Equal(full - Game_WarpJudge.myskillm[0, atn - 2], Game_WarpJudge.myskill[0]);
             }
+            if (c == 1)
+            {
+                // 鉤が戻る前の↓+技は撃たず、ゲージも減らない
+                int full = Game_WarpJudge.myskill[0] = Game_WarpJudge.myskillm[0, 3];
+                EB.EnemyBorn(-1, 40, P1.GetPos().x + 10, P1.GetPos().y + 4, new GameObject[] { P1.gameObject, null }, new float[] { 0, 1, 0 });
+                Input.PlanKey(Host.frame, KeyCode.DownArrow, 8);
+                Input.PlanKey(Host.frame + 1, KeyCode.Z, 1);
+                Assert.Equal(0, Attack(p, 43, 43));
+                Assert.Equal(full, Game_WarpJudge.myskill[0]);
+            }
         }
     }
 

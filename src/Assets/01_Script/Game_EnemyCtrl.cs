@@ -297,7 +297,6 @@ private void TaruA(){
 					}
 				break;
 			case 1:
-				ena[2] = ena[2] - 1;
 				if (ena[2] == 66){
 					soundM.sePlay(15, 0.375f * Title_ButtonCtrl.sevol);
 					enpEB.EnemyBorn(-1, 57, enx + 10*Mathf.Sign(myMC.GetPos().x -enx),eny+2, new GameObject[2], new float[]{2,(-Mathf.Sign(myMC.GetPos().x -enx)+1)*12,Mathf.Floor((float)(Game_WarpJudge.level/2)) * 1f + 4.25f});

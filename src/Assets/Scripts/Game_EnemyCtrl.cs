@@ -788,8 +788,8 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 						break;
 					case 2://えくすとら
 					case 3:
-						this.encvx=Mathf.Min(Mathf.Max(-6f,this.encvx+Mathf.Sign(this.myMC.GetPos().x-this.enx)*0.3125f),7.75f);
-						this.encvy=Mathf.Min(Mathf.Max(-1f,this.encvy+Mathf.Sign(this.myMC.GetPos().y-this.eny)*0.3125f),1.25f);
+						this.encvx=Mathf.Min(Mathf.Max(-7.75f,this.encvx+Mathf.Sign(this.myMC.GetPos().x-this.enx)*0.3125f),7.75f);
+						this.encvy=Mathf.Min(Mathf.Max(-1.25f,this.encvy+Mathf.Sign(this.myMC.GetPos().y-this.eny)*0.3125f),1.25f);
 						break;
 					}
 				} else if(this.ena[2]==0f) {

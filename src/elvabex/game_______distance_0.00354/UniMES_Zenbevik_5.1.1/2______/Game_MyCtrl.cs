@@ -659,7 +659,7 @@ public class Game_MyCtrl : MonoBehaviour {
 									break;
 								}
 							} else {
-								if ( ( Game_WarpJudge . mychara [myid] == 1 && ( myatn == 1 || myatn == 4 ) && myatt == pfshott [ myatn - 1 , 0] ) && Game_EnemyBorn . myshotc [myid] > 0 ) {
+								if ( ( Game_WarpJudge . mychara [myid] == 1 && ( myatn == 1 || myatn == 3 || myatn == 4 ) && myatt == pfshott [ myatn - 1 , 0] ) && Game_EnemyBorn . myshotc [myid] > 0 ) {
 								} else {
 									if ( myatt == pfshott [ myatn - 1 , 0] ) {
 										if ( myatn >= 2 ) {
@@ -2637,7 +2637,7 @@ public class Game_MyCtrl : MonoBehaviour {
 		mylift = null;
 		mybv = false;
 		myj_hojoc = 0;
-		for ( int a = 0 ; a < 2 ; a ++ ) {
+		for ( int a = 0 ; a < 5 ; a ++ ) {
 			btn_hojoc [ a] = 0;
 		}
 		if ( joinf ) {

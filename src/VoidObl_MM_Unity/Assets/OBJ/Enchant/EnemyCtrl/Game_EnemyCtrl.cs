@@ -903,7 +903,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 
 			if(enoenn==5)
 			{
-				enx=enpos.x+Mathf.Abs(enx-enpos.x)*Mathf.Sign(enx-enpos.x);
+				enx=enpos.x+Mathf.Abs(enx-enpos.x)*Mathf.Sign(myMC.GetPos().x-enpos.x);
 			}
 
 			if(((enoenn==11)&&(ent>=6))
