@@ -1,908 +1,820 @@
 using UnityEngine;
+using UnityEngine.UI;
+using System.Linq;
 
 public partial class Game_EnemyCtrl : MonoBehaviour {
+  int enhitz;  //0:上から下に食らう　1:下から上,2:左右
+  bool enbv;  //横にいないとき
+  int anic;  //描画するグラフィック番号
 
-	//ストレートショット
-	private void En_StraightS(){
-		//初期化
-		if(ent==0){
-			enlife=1;
-			encvx=Mathf.Cos(ena[0]/24f*Mathf.PI)*ena[1];
-			encvy=Mathf.Sin(ena[0]/24f*Mathf.PI)*ena[1];
-			switch((int)anit[1]){
-			case 2:
-				switch(((int)ena[0]+50)/3%16){
-				case 0:
-					enSR.sprite=Chr[0];
-					enSR.flipX=false;
-					enSR.flipY=false;
-					break;
-				case 1:
-					enSR.sprite=Chr[1];
-					enSR.flipX=false;
-					enSR.flipY=false;
-					break;
-				case 2:
-					enSR.sprite=Chr[2];
-					enSR.flipX=false;
-					enSR.flipY=false;
-					break;
-				case 3:
-					enSR.sprite=Chr[3];
-					enSR.flipX=false;
-					enSR.flipY=false;
-					break;
-				case 4:
-					enSR.sprite=Chr[4];
-					enSR.flipX=false;
-					enSR.flipY=false;
-					break;
-				case 5:
-					enSR.sprite=Chr[3];
-					enSR.flipX=true;
-					enSR.flipY=false;
-					break;
-				case 6:
-					enSR.sprite=Chr[2];
-					enSR.flipX=true;
-					enSR.flipY=false;
-					break;
-				case 7:
-					enSR.sprite=Chr[1];
-					enSR.flipX=true;
-					enSR.flipY=false;
-					break;
-				case 8:
-					enSR.sprite=Chr[0];
-					enSR.flipX=true;
-					enSR.flipY=false;
-					break;
-				case 9:
-					enSR.sprite=Chr[1];
-					enSR.flipX=true;
-					enSR.flipY=true;
-					break;
-				case 10:
-					enSR.sprite=Chr[2];
-					enSR.flipX=true;
-					enSR.flipY=true;
-					break;
-				case 11:
-					enSR.sprite=Chr[3];
-					enSR.flipX=true;
-					enSR.flipY=true;
-					break;
-				case 12:
-					enSR.sprite=Chr[4];
-					enSR.flipX=false;
-					enSR.flipY=true;
-					break;
-				case 13:
-					enSR.sprite=Chr[3];
-					enSR.flipX=false;
-					enSR.flipY=true;
-					break;
-				case 14:
-					enSR.sprite=Chr[2];
-					enSR.flipX=false;
-					enSR.flipY=true;
-					break;
-				case 15:
-					enSR.sprite=Chr[1];
-					enSR.flipX=false;
-					enSR.flipY=true;
-					break;
-				}
-				break;
-			case 5:
-				switch(((int)ena[0]+50)/6%8){
-				case 0:
-					enSR.sprite=Chr[0];
-					enSR.flipX=false;
-					enSR.flipY=false;
-					break;
-				case 1:
-					enSR.sprite=Chr[1];
-					enSR.flipX=false;
-					enSR.flipY=false;
-					break;
-				case 2:
-					enSR.sprite=Chr[2];
-					enSR.flipX=false;
-					enSR.flipY=false;
-					break;
-				case 3:
-					enSR.sprite=Chr[1];
-					enSR.flipX=true;
-					enSR.flipY=false;
-					break;
-				case 4:
-					enSR.sprite=Chr[0];
-					enSR.flipX=true;
-					enSR.flipY=false;
-					break;
-				case 5:
-					enSR.sprite=Chr[1];
-					enSR.flipX=true;
-					enSR.flipY=true;
-					break;
-				case 6:
-					enSR.sprite=Chr[2];
-					enSR.flipX=false;
-					enSR.flipY=true;
-					break;
-				case 7:
-					enSR.sprite=Chr[1];
-					enSR.flipX=false;
-					enSR.flipY=true;
-					break;
-				}
-				break;
-			case 4:
-				enSR.sprite=Chr[1];
-				enSR.flipX=false;
-				enSR.flipY=false;
-				break;
-			default:
-				enSR.sprite=Chr[0];
-				enSR.flipX=false;
-				enSR.flipY=false;
-				break;
-			}
-		}
-		envx=0f;
-		envy=0f;
-		//アニメーション
-		if(!endie){
-			switch((int)anit[1]){
-			case 1:
-			case 7:
-			case 8:
-			case 9:
-				anit[0]=(anit[0]+1)%12;
-				if(anit[0]<6){
-					anic=anit[0]/3;
-				}
-				else{
-					anic=(11-anit[0])/3+1;
-				}
-				enSR.sprite=Chr[anic];
-				break;
-			case 10:
-				anit[0]=(anit[0]+1)%16;
-				switch((int)anit[0]/4){
-				case 0:
-					enSR.flipX=(ena[1]==-1f);
-					enSR.flipY=false;
-					break;
-				case 1:
-					enSR.flipX=(ena[1]==-1f);
-					enSR.flipY=true;
-					break;
-				case 2:
-					enSR.flipX=(ena[1]!=-1f);
-					enSR.flipY=true;
-					break;
-				case 3:
-					enSR.flipX=(ena[1]!=-1f);
-					enSR.flipY=false;
-					break;
-				}
-				break;
-			case 11:
-			case 13:
-			case 16:
-				anit[0]=(anit[0]+1)%12;
-				if(anit[0]<6){
-					anic=anit[0]/3;
-				}
-				else{
-					anic=(11-anit[0])/3+101;
-				}
-				enSR.sprite=Chr[anic%100];
-				enSR.flipX=(anic/100%2==1);
-				enSR.flipY=(anic/200%2==1);
-				enSR.flipX^=(encvx<0);
-				break;
-			case 12:
-				anit[0]=(anit[0]+1)%16;
-				anic=anit[0]%8/2;
-				enSR.sprite=Chr[anic];
-				enSR.flipX=(anit[0]>=8);
-				enSR.flipY=(anit[0]>=8);
-				enSR.flipX^=(encvx<0);
-				break;
-			case 14:
-				anit[0]=(anit[0]+1)%6;
-				enSR.flipX=(anit[0]>=3);
-				break;
-			case 15:
-				anit[0]=(anit[0]+1)%6;
-				anic=anit[0]/3;
-				enSR.sprite=Chr[anic];
-				break;
-			}
-		}
-		//移動
-		if(!endie){
-			if((int)anit[1]==4&&ent<5){
-				envx+=encvx;
-				envy+=encvy;
-				enx+=envx;
-				eny+=envy;
-			}
-			else{
-				if(encvx!=100f&&encvx!=-100f){
-					envx+=encvx;
-					envy+=encvy;
-					SHB.SpHitBG(enn,enx,eny,envx,envy,encvx,encvy,enlift,enbv,px,py,w,h,bghx,bghy);
-					enx=SHB.ret_x;
-					eny=SHB.ret_y;
-					encvx=SHB.ret_cvx;
-					encvy=SHB.ret_cvy;
-					enlift=SHB.ret_lift;
-					enbv=SHB.ret_bv;
-				}
-				if(encvx==100f){
-					//当たり消滅
-					switch((int)anit[1]){
-					case 3:
-						int cv=Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y-2f-eny,myMC.GetPos().x-enx)/Mathf.PI*24);
-						if(cv<0){cv+=48;}
-						if(Game_WarpJudge.stage==2&&Game_WarpJudge.area==3){
-							enpEB.EnemyBorn(-1,57,enx+10f*Mathf.Sign(myMC.GetPos().x-enx),eny,new GameObject[]{null,null},new float[]{4f,(cv+44)%48,2.5f});
-							enpEB.EnemyBorn(-1,57,enx+10f*Mathf.Sign(myMC.GetPos().x-enx),eny,new GameObject[]{null,null},new float[]{4f,cv,2.5f});
-							enpEB.EnemyBorn(-1,57,enx+10f*Mathf.Sign(myMC.GetPos().x-enx),eny,new GameObject[]{null,null},new float[]{4f,(cv+4)%48,2.5f});
-						}
-						else{
-							enpEB.EnemyBorn(-1,57,enx+10f*Mathf.Sign(myMC.GetPos().x-enx),eny,new GameObject[]{null,null},new float[]{4f,(cv+44)%48,Mathf.Floor(Game_WarpJudge.level/2)*0.75f+3f});
-							enpEB.EnemyBorn(-1,57,enx+10f*Mathf.Sign(myMC.GetPos().x-enx),eny,new GameObject[]{null,null},new float[]{4f,cv,Mathf.Floor(Game_WarpJudge.level/2)*0.75f+3f});
-							enpEB.EnemyBorn(-1,57,enx+10f*Mathf.Sign(myMC.GetPos().x-enx),eny,new GameObject[]{null,null},new float[]{4f,(cv+4)%48,Mathf.Floor(Game_WarpJudge.level/2)*0.75f+3f});
-						}
-						break;
-					case 7:
-						soundM.sePlay(25,0.375f*Title_ButtonCtrl.sevol);
-						soundM.sePlay(42,0.375f*Title_ButtonCtrl.sevol);
-						int a;
-						for(a=0;a<4;a++){
-							enpEB.EnemyBorn(-1,59,enx+px,eny+py,new GameObject[]{null,null},new float[]{a});
-						}
-						break;
-					case 10:
-						soundM.sePlay(16,0.375f*Title_ButtonCtrl.sevol);
-						soundM.sePlay(25,0.375f*Title_ButtonCtrl.sevol);
-						for(a=0;a<6;a++){
-							enpEB.EnemyBorn(-1,57,enx+10f*Mathf.Sign(myMC.GetPos().x-enx),eny,new GameObject[]{null,null},new float[]{2f,a*8+4,2.5f});
-						}
-						break;
-					case 15:
-						soundM.sePlay(20,0.375f*Title_ButtonCtrl.sevol);
-						soundM.sePlay(25,0.375f*Title_ButtonCtrl.sevol);
-						for(a=0;a<8;a++){
-							enpEB.EnemyBorn(-1,67,enx+px,eny+py,new GameObject[]{null,null},new float[]{a*6f,3f});
-						}
-						break;
-					default:
-						enpEB.EnemyBorn(-1,69,enx+px,eny+py,null,new float[]{0f});
-						break;
-					}
-					DestroyEnemy(false);
-				}
-				else if(encvx==-100f){
-					enpEB.EnemyBorn(-1,69,enx+px,eny+py,null,new float[]{0});
-					DestroyEnemy(false);
-				}
-			}
-		}
-		else{
-			//消滅
-			DestroyEnemy(false);
-		}
-	}
+  Sprite[] Chr;
+  Game_MyCtrl myMC;  //自機を動かしているスクリプト
+  SpriteRenderer enSR;  //自分の画像
+  BoxCollider2D enBC;
+  Game_EnemyBorn enpEB;  //親
+  BGParent mainBGP;
+  Game_WarpJudge bgWJ;
+  SoundManager soundM;
 
-	//落下ショット
-	private void En_DropS(){
-		//初期化
-		if(ent==0){
-			enlife=1;
-			encvx=ena[0];
-			encvy=(ena[1]+0.5f)*0.25f;
-			switch((int)anit[1]){
-			default:
-				enSR.sprite=Chr[0];
-				enSR.flipX=false;
-				enSR.flipY=false;
-				break;
-			}
-		}
-		envx=0f;
-		envy=0f;
-		//アニメーション
-		if(!endie){
-			if((int)anit[1]==0){
-				anit[0]=(anit[0]+1)%12;
-				if(anit[0]<6){
-					anic=anit[0]/3;
-				}
-				else{
-					anic=(11-anit[0])/3+1;
-				}
-				enSR.sprite=Chr[anic];
-			}
-		}
-		//移動
-		if(!endie){
-			if(encvy!=0f&&encvx!=100f&&encvx!=-100f){
-				//移動
-				encvy-=0.25f;
-				if(encvy<-4.5f){encvy=-4.5f;}
-				if((int)anit[1]==1){
-					//影響なし
-					envx+=encvx;
-					envy+=encvy;
-					enx+=envx;
-					eny+=envy;
-				}
-				else{
-					//影響あり
-					OffsetLift(encvy==-0.25f);
-					envx+=encvx;
-					envy+=encvy;
-					SHB.SpHitBG(enn,enx,eny,envx,envy,encvx,encvy,enlift,enbv,px,py,w,h,bghx,bghy);
-					enx=SHB.ret_x;
-					eny=SHB.ret_y;
-					encvx=SHB.ret_cvx;
-					encvy=SHB.ret_cvy;
-					enlift=SHB.ret_lift;
-					enbv=SHB.ret_bv;
-				}
-			}
-			if(encvy==0f||encvx==100f){
-				//当たり消滅
-				switch((int)anit[1]){
-				case 0:
-					soundM.sePlay(25,0.375f*Title_ButtonCtrl.sevol);
-					soundM.sePlay(42,0.375f*Title_ButtonCtrl.sevol);
-					for(int a=0;a<4;a++){
-						enpEB.EnemyBorn(-1,59,enx+px,eny+py,new GameObject[]{null,null},new float[]{a});
-					}
-					break;
-				default:
-					enpEB.EnemyBorn(-1,69,enx+px,eny+py,null,new float[]{0f});
-					break;
-				}
-				DestroyEnemy(false);
-			}
-			else if(encvx==-100f){
-				//消滅
-				enpEB.EnemyBorn(-1,69,enx+px,eny+py,null,new float[]{0f});
-				DestroyEnemy(false);
-			}
-		}
-		else{
-			//消滅
-			DestroyEnemy(false);
-		}
-	}
+  void Update() {
+    if(Game_WarpJudge.gamef == 1) {
+      px = enBC.offset.x;  //当たり判定
+      py = enBC.offset.y;
+      w = enBC.size.x;
+      h = enBC.size.y;
+      if(transform.localScale.x != 0.01f) {
+        w = w * transform.localScale.x * 100;  //localScalex100で使われる
+      }
+      if(transform.localScale.y != 0.01f) {
+        h = h * transform.localScale.y * 100;  //localScaleで使われる
+      }
+      if(Game_WarpJudge.pausef == false) {  //ポーズ時は何もしない
+        if((endam <= 0) || ((36 <= enn) && (enn < 56))) {  //0:どくお 1:スライドさん 2:ぬるこポップ 3:自爆シルバー
+          switch(enn) {
+            case 0:  Dokuo();
+                     break;
+            case 1:  Slidem();
+                     break;
+            case 2:  Nullcopop();
+                     break;
+            case 3:  JienF();
+                     break;
 
-	//母キラー炎
-	private void Mothler_Flame(){
-		//初期化
-		if(ent==0){
-			enlife=1;
-			encvx=0f;
-			encvy=ena[0]*2f;
-		}
-		envx=0f;
-		envy=0f;
-		//アニメーション・移動・消滅
-		if(!endie){
-			if(ent==9){encvx=0f;encvy=0f;}
-			if(ent==27){
-				DestroyEnemy(false);
-			}
-			else{
-				if(ent<9){
-					enSR.sprite=Chr[ent/3];
-				}
-				else if(ent<12){
-					enSR.sprite=Chr[1];
-				}
-				else if(ent<15){
-					enSR.sprite=Chr[2];
-				}
-				else if(ent<18){
-					enSR.sprite=Chr[1];
-				}
-				else{
-					enSR.sprite=Chr[(26-ent)/3];
-				}
-				envx+=encvx;
-				envy+=encvy;
-				enx+=envx;
-				eny+=envy;
-			}
-		}
-		else{
-			//消滅
-			DestroyEnemy(false);
-		}
-	}
+            case 4:  Scarcinov();  //ガイコツ 4
+                     break;
+            case 5:  Niraimu();  //ニライム 5
+                     break;
+            case 6:  Okotowari();  //おこぽん 6
+                     break;
+            case 7:  Yaranaio();  //やらないい夫 7
+                     break;
+            case 8:  Ragi();  //ラギ 8
+                     break;
+            case 9:  Boon();  //ブーン 9
+                     break;
 
-	//コリンズ衝撃波
-	private void Collins_ShockW(){
-		//初期化
-		if(ent==0){
-			enlife=1;
-			encvx=ena[0];
-			encvy=0f;
-			enSR.sprite=Chr[0];
-			enSR.flipX=encvx<0;
-			enSR.flipY=false;
-		}
-		envx=0f;
-		envy=0f;
-		//移動
-		if(!endie){
-			if(encvx!=100f){
-				//移動
-				encvy-=0.25f;
-				if(encvy<-4.5f){encvy=-4.5f;}
-				OffsetLift(encvy==-0.25f);
-				envx+=encvx;
-				envy+=encvy;
-				SHB.SpHitBG(enn,enx,eny,envx,envy,encvx,encvy,enlift,enbv,px,py,w,h,bghx,bghy);
-				enx=SHB.ret_x;
-				eny=SHB.ret_y;
-				encvx=SHB.ret_cvx;
-				encvy=SHB.ret_cvy;
-				enlift=SHB.ret_lift;
-				enbv=SHB.ret_bv;
-			}
-			if(encvx==100f){
-				//消滅
-				DestroyEnemy(false);
-			}
-		}
-		else{
-			//消滅
-			DestroyEnemy(false);
-		}
-	}
+            case 10: SaitamaR();  //さいたま(右) 10
+                     break;
+            case 11: SaitamaL();  //さいたま(左) 11
+                     break;
+            case 12: Niracha();  //にらチャ 12
+                     break;
+            case 13: SaitamaS();  //さいたまs/v 13
+                     break;
+            case 14: JienS();  //自爆シルバー(静止) 14
+                     break;
 
-	//チンポッポ火花
-	private void Chinpoppo_Spark(){
-		//初期化
-		if(ent==0){
-			enlife=1;
-			encvx=Mathf.Cos(ena[0]/24f*Mathf.PI)*ena[1];
-			encvy=Mathf.Sin(ena[0]/24f*Mathf.PI)*ena[1];
-			enSR.flipX=false;
-			enSR.flipY=false;
-		}
-		envx=0f;
-		envy=0f;
-		//アニメーション・移動・消滅
-		if(!endie){
-			if(ent==9){encvx=0f;encvy=0f;}
-			if(ent==18){
-				DestroyEnemy(false);
-			}
-			else{
-				if(ent<9){
-					enSR.sprite=Chr[ent/3];
-				}
-				else{
-					enSR.sprite=Chr[(17-ent)/3];
-				}
-				envx+=encvx;
-				envy+=encvy;
-				enx+=envx;
-				eny+=envy;
-			}
-		}
-		else{
-			//消滅
-			DestroyEnemy(false);
-		}
-	}
+            case 15: Mothler();  //ボス1 15
+                     break;
+            case 16: Collins();  //ボス2
+                     break;
+            case 17: TaruA();  //ボス4
+                     break;
+            case 18: Fujisan();  //ボス6
+                     break;
+            case 19: Chinpoppo();  //ボス7
+                     break;
+            case 20: Hossyu();  //ボス8
+                     break;
+            case 21: Kawaisosu();  //ボス5(ラスボス)
+                     break;
 
-	//ボス1バリア
-	private void Boss1_Barrier(){
-		if(enp[0]==null){
-			DestroyEnemy(false);
-			return;
-		}
-		float ppaType=enp[0].GetComponent<Game_EnemyCtrl>().GetNum();
-		float ppaAct1=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(1);
-		float ppaAct2=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(2);
-		Vector3 ppPos=enp[0].GetComponent<Game_EnemyCtrl>().GetPos();
-		//初期化
-		if(ent==0){
-			enlife=1;
-			encvx=0f;
-			encvy=0f;
-			ena[1]=0f;
-			if(ena[0]==0f){ena[2]=0f;}else{ena[2]=180f;}
-			ena[3]=24f;
-			enSR.flipX=false;
-			enSR.flipY=false;
-		}
-		envx=0f;
-		envy=0f;
-		//アニメーション
-		if(!endie){
-			anit[0]=(anit[0]+1)%12;
-			if(anit[0]<6){
-				anic=anit[0]/3;
-			}
-			else{
-				anic=(11-anit[0])/3+1;
-			}
-			enSR.sprite=Chr[anic];
-		}
-		if(!endie){
-			Vector2 apos;
-			switch((int)ena[1]){
-			case 0:
-				if((int)ppaAct1==5){
-					ena[1]=1f;
-					ena[2]=Mathf.Floor(ena[2]/30)*30;
-					if(ena[2]<0){
-						ena[2]+=360;
-					}
-					if(ena[2]>=360){
-						ena[2]-=360;
-					}
-				}
-				else{
-					ena[2]+=5f;
-					if(ena[2]<0){
-						ena[2]+=360;
-					}
-					if(ena[2]>=360){
-						ena[2]-=360;
-					}
-				}
-				break;
-			case 1:
-				if((int)ppaAct1==5){
-					enhitt[1]=0;
-					ena[3]-=0.25f;
-				}
-				else{
-					enhitt[1]=1;
-					switch(Game_WarpJudge.level){
-					case 0:
-					case 1:
-						ena[3]+=3.5f;
-						break;
-					case 2:
-					case 3:
-						ena[3]+=5.25f;
-						break;
-					}
-				}
-				break;
-			}
-			apos=new Vector2(ppPos.x+Mathf.Cos(ena[2]*Mathf.Deg2Rad)*ena[3],ppPos.y+Mathf.Sin(ena[2]*Mathf.Deg2Rad)*ena[3]);
-			encvx=apos.x-enx;
-			encvy=apos.y-eny;
-			//影響なし
-			envx+=encvx;
-			envy+=encvy;
-			enx=apos.x;
-			eny=apos.y;
-			if((ena[1]==1f&&ppaAct1==0&&(ppaAct2==33||(Game_WarpJudge.level<2&&ppaAct2==41))||enp[0].GetComponent<Game_EnemyCtrl>().GetDie())){
-				//消滅
-				if(!endie){
-					endie=true;
-					enp[0].GetComponent<Game_EnemyCtrl>().ena[3]--;
-				}
-				enpEB.EnemyBorn(-1,69,enx+px,eny+py,null,new float[]{0});
-				DestroyEnemy(false);
-			}
-		}
-		else{
-			//消滅
-			DestroyEnemy(false);
-		}
-	}
+            case 22: Burner();  //22
+                     break;
+            case 23: Cannon();  //23
+                     break;
+            case 24: Lift();  //24
+                     break;
+            case 25: Item();  //25
+                     break;
+            case 26: Boss_0();  //26
+                     break;
+            case 27: Boss_1();
+                     break;
+            case 28: Boss_2();
+                     break;
+            case 29: Boss_3();
+                     break;
+            case 30: Boss_4();
+                     break;
+            case 31: Boss_5();
+                     break;
+            case 32: Boss_6();
+                     break;
+            case 33: Boss_7();
+                     break;
+            case 34: Boss_8();
+                     break;
+            case 35: Boss_9();
+                     break;
+            case 36: Mn_Attack0();
+                     break;
+            case 37: Mn_Attack1();
+                     break;
+            case 38: Mn_Attack2();
+                     break;
+            case 39: Mn_Attack3();
+                     break;
+            case 40: Gk_Attack0();
+                     break;
+            case 41: Gk_Attack0C();
+                     break;
+            case 42: Gk_Attack1();
+                     break;
+            case 43: Gk_Attack2();
+                     break;
+            case 44: Gk_Attack3();
+                     break;
+            case 45: Gk_Attack3S();
+                     break;
+            case 46: Mr_Attack0();
+                     break;
+            case 47: Mr_Attack1();
+                     break;
+            case 48: Mr_Attack0();
+                     break;
+            case 49: Mr_Attack0();
+                     break;
+            case 50: Ci_Attack0();
+                     break;
+            case 51: Ci_Attack0C();
+                     break;
+            case 52: Ci_Attack1();
+                     break;
+            case 53: Ci_Attack1F();
+                     break;
+            case 54: Ci_Attack2();
+                     break;
+            case 55: Ci_Attack3();
+                     break;
 
-	//ボス2姉
-	private void Boss2_Sister(){
-		float ppaType=0f;
-		float ppaAct1=0f;
-		float ppaAct2=0f;
-		Vector3 appPos;
-		int acv=0;
-		int adv=0;
+            case 56: En_Hit();
+                     break;
+            case 57: En_StraightS();
+                     break;
+            case 58: En_DropS();
+                     break;
+            case 59: Mothler_Flame();
+                     break;
+            case 60: Collins_ShockW();
+                     break;
+            case 61: Chinpoppo_Spark();
+                     break;
+            case 62: Boss1_Barrier();
+                     break;
+            case 63: Boss2_Sister();
+                     break;
+            case 64: Boss2_HomingS();
+                     break;
+            case 65: Boss3_ReflectS();
+                     break;
+            case 66: Boss3_RayW();
+                     break;
+            case 67: Boss8_Clash();
+                     break;
+            case 68: Boss9_Tenugui();
+                     break;
 
-		if(enp[0]==null){
-			//部屋にいない
-			DestroyEnemy(false);
-			return;
-		}
-		ppaType=enp[0].GetComponent<Game_EnemyCtrl>().GetNum();
-		ppaAct1=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(1);
-		ppaAct2=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(2);
-		appPos=enp[0].GetComponent<Game_EnemyCtrl>().GetPos();
-		//初期化
-		if(ent==0){
-			switch(Game_WarpJudge.level){
-			case 0:
-				enlife=40;
-				break;
-			case 1:
-				enlife=50;
-				break;
-			case 2:
-			case 3:
-				enlife=60;
-				break;
-			}
-			encvx=0f;
-			encvy=0f;
-			switch((int)ena[0]){
-			case 0:
-				ena[1]=3f;
-				break;
-			case 1:
-				ena[1]=3f;
-				break;
-			case 2:
-				ena[1]=0f;
-				break;
-			case 3:
-				ena[1]=1f;
-				break;
-			case 4:
-				ena[1]=1f;
-				break;
-			case 5:
-				ena[1]=2f;
-				break;
-			}
-			ena[2]=(Random.Range(0,85)+12)*10;
-		}
-		envx=0f;
-		envy=0f;
-		//アニメーション
-		if(!endie){
-			//視線取得
-			adv=Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y-2f-eny,myMC.GetPos().x-enx)/Mathf.PI*4);
-			if(adv<0){adv+=8;}
-		}
-		if(!endie){
-			//視線
-			switch(adv){
-			case 0:
-				anic=3;
-				enSR.flipX=false;
-				break;
-			case 1:
-				anic=4;
-				enSR.flipX=false;
-				break;
-			case 2:
-				anic=5;
-				enSR.flipX=false;
-				break;
-			case 3:
-				anic=4;
-				enSR.flipX=true;
-				break;
-			case 4:
-				anic=3;
-				enSR.flipX=true;
-				break;
-			case 5:
-				anic=2;
-				enSR.flipX=true;
-				break;
-			case 6:
-				anic=1;
-				enSR.flipX=false;
-				break;
-			case 7:
-				anic=2;
-				enSR.flipX=false;
-				break;
-			}
-			enSR.sprite=Chr[anic];
-			enSR.flipY=false;
-		}
-		else{
-			//フレーム
-			anic=0;
-			enSR.sprite=Chr[anic];
-			enSR.flipX=false;
-			enSR.flipY=false;
-		}
-		//攻撃
-		if(!endie){
-			if(ena[2]==0){
-				//攻撃開始
-				switch(Game_WarpJudge.level){
-				case 0:
-				case 1:
-					ena[2]=(Random.Range(0,121)+36)*10;
-					break;
-				case 2:
-				case 3:
-					ena[2]=(Random.Range(0,121)+12)*10;
-					break;
-				}
-				return;
-			}
-			else{
-				//攻撃途中
-				if((ena[0]==3f&&ena[2]!=8f)||(ena[0]!=3f&&ena[2]!=2f)||eny>=80){
-					ena[2]-=1;
-				}
-				switch((int)ena[0]){
-				case 0:
-					if(ena[2]==1){
-						soundM.sePlay(41,0.375f*Title_ButtonCtrl.sevol);
-						acv=Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y-2f-eny,myMC.GetPos().x-enx)/Mathf.PI*24);
-						if(acv<0){acv+=48;}
-						enpEB.EnemyBorn(-1,57,enx,eny,new GameObject[]{null,null},new float[]{3f,acv,2.5f});
-					}
-					break;
-				case 1:
-					if(ena[2]==1){
-						soundM.sePlay(18,0.375f*Title_ButtonCtrl.sevol);
-						acv=Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y-2f-eny,myMC.GetPos().x-enx)/Mathf.PI*24);
-						if(acv<0){acv+=48;}
-						enpEB.EnemyBorn(-1,57,enx,eny,new GameObject[]{null,null},new float[]{7f,acv,2.5f});
-					}
-					break;
-				case 2:
-					if(ena[2]==1){
-						soundM.sePlay(15,0.375f*Title_ButtonCtrl.sevol);
-						acv=Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y-2f-eny,myMC.GetPos().x-enx)/Mathf.PI*24);
-						if(acv<0){acv+=48;}
-						enpEB.EnemyBorn(-1,64,enx,eny,new GameObject[]{myMC.gameObject,null},new float[]{acv,1.75f});
-					}
-					break;
-				case 3:
-					if(ena[2]==7){
-						soundM.sePlay(20,0.375f*Title_ButtonCtrl.sevol);
-					}
-					if(ena[2]==1||ena[2]==4||ena[2]==7){
-						acv=Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y-2f-eny,myMC.GetPos().x-enx)/Mathf.PI*24);
-						if(acv<0){acv+=48;}
-						enpEB.EnemyBorn(-1,57,enx,eny,new GameObject[]{null,null},new float[]{8f,acv,2.5f});
-					}
-					break;
-				case 4:
-					if(ena[2]==1){
-						soundM.sePlay(36,0.375f*Title_ButtonCtrl.sevol);
-						acv=Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y-2f-eny,myMC.GetPos().x-enx)/Mathf.PI*24);
-						if(acv<0){acv+=48;}
-						enpEB.EnemyBorn(-1,57,enx,eny,new GameObject[]{null,null},new float[]{9f,acv+45,2.5f});
-						enpEB.EnemyBorn(-1,57,enx,eny,new GameObject[]{null,null},new float[]{9f,acv+3,2.5f});
-					}
-					break;
-				case 5:
-					if(ena[2]==1){
-						soundM.sePlay(18,0.375f*Title_ButtonCtrl.sevol);
-						acv=Mathf.RoundToInt(Mathf.Atan2(80-eny,myMC.GetPos().x-enx)/Mathf.PI*24);
-						if(acv<0){acv+=48;}
-						enpEB.EnemyBorn(-1,57,enx,eny,new GameObject[]{null,null},new float[]{10f,acv,2.5f});
-					}
-					break;
-				}
-			}
-			//移動
-			if(enp[0].GetComponent<Game_EnemyCtrl>().GetAct(1)==0f){
-				switch((int)ena[1]){
-				case 0:
-					encvx=0f;
-					encvy=2f;
-					envx+=encvx;
-					envy+=encvy;
-					enx+=envx;
-					eny+=envy;
-					if(eny>(Game_StageInit.fldh-2)*16){
-						eny=(Game_StageInit.fldh-2)*16;
-						ena[1]=(ena[1]+1)%4;
-					}
-					break;
-				case 1:
-					encvx=-2f;
-					encvy=0f;
-					envx+=encvx;
-					envy+=encvy;
-					enx+=envx;
-					eny+=envy;
-					if(enx<32){
-						enx=32;
-						ena[1]=(ena[1]+1)%4;
-					}
-					break;
-				case 2:
-					encvx=0f;
-					encvy=-2f;
-					envx+=encvx;
-					envy+=encvy;
-					enx+=envx;
-					eny+=envy;
-					if(eny<16){
-						eny=16;
-						ena[1]=(ena[1]+1)%4;
-					}
-					break;
-				case 3:
-					encvx=2f;
-					encvy=0f;
-					envx+=encvx;
-					envy+=encvy;
-					enx+=envx;
-					eny+=envy;
-					if(enx>(Game_StageInit.fldw-2)*16){
-						enx=(Game_StageInit.fldw-2)*16;
-						ena[1]=(ena[1]+1)%4;
-					}
-					break;
-				}
-			}
-			else{
-				switch((int)ena[1]){
-				case 0:
-					encvx=0f;
-					encvy=-2f;
-					envx+=encvx;
-					envy+=encvy;
-					enx+=envx;
-					eny+=envy;
-					if(eny<16){
-						eny=16;
-						ena[1]=(ena[1]+3)%4;
-					}
-					break;
-				case 1:
-					encvx=2f;
-					encvy=0f;
-					envx+=encvx;
-					envy+=encvy;
-					enx+=envx;
-					eny+=envy;
-					if(enx>(Game_StageInit.fldw-2)*16){
-						enx=(Game_StageInit.fldw-2)*16;
-						ena[1]=(ena[1]+3)%4;
-					}
-					break;
-				case 2:
-					encvx=0f;
-					encvy=2f;
-					envx+=encvx;
-					envy+=encvy;
-					enx+=envx;
-					eny+=envy;
-					if(eny>(Game_StageInit.fldh-2)*16){
-						eny=(Game_StageInit.fldh-2)*16;
-						ena[1]=(ena[1]+3)%4;
-					}
-					break;
-				case 3:
-					encvx=-2f;
-					encvy=0f;
-					envx+=encvx;
-					envy+=encvy;
-					enx+=envx;
-					eny+=envy;
-					if(enx<32){
-						enx=32;
-						ena[1]=(ena[1]+3)%4;
-					}
-					break;
-				}
-			}
-		}
-		else{
-			//撃破
-			DeadBoss();
-		}
-	}
+            case 69: Effect_Hit();  //たまが消える時
+                     break;
+            case 70: Effect_Clash();  //ボス8のエフェクト
+                     break;
+            case 71: Effect_Break();  //永続技が壊れる時
+                     break;
+            default: break;
+          }
+        } else if(!endie && enhitb) {
+          envx = 0.0f;  //再計算
+          envy = 0.0f;
+
+          OffsetLift(true);
+          SHB.SpHitBG(enn, enx, eny, envx, envy, 0.0f, -0.25f, enlift, enbv, px, py, w, h, bghx, bghy);
+          enx = SHB.ret_x;
+          eny = SHB.ret_y;
+          enlift = SHB.ret_lift;
+          enbv = SHB.ret_bv;
+        }
+
+        if(destroyf) return;
+        if(enlift == null) {
+          if((enn == 24) && ((int)(ena[0] % 25) < 20)) {  //リフトは画面から出たら消える
+            if((ena[1] - Game_FieldScrl.scrx < -9 * 16) || (34 * 16 < ena[1] - Game_FieldScrl.scrx) ||
+               (ena[2] - Game_FieldScrl.scry < -9 * 16) || (24 * 16 < ena[2] - Game_FieldScrl.scry)) {
+              DestroyEnemy(false);
+              return;
+            }
+          } else if((enn != 25) && (enn != 54)) {  //24:リフト 25:アイテム
+            if(enn == 55) {
+              if(24 * 16 < eny - Game_FieldScrl.scry) {
+                DestroyEnemy(false);
+                return;
+              }
+            } else if(((enn != 56) && (enn != 63) && (enn != 68)) || (enp == null)) {  //56:命中 63:シスター 68:手ぬぐい
+              if((enn == 62) && (enp != null)) {  //バリアの配下のとき
+                if((ena[1] == 1.0f) &&
+                   ((enx - Game_FieldScrl.scrx < -9 * 16) || (34 * 16 < enx - Game_FieldScrl.scrx) ||
+                    (eny - Game_FieldScrl.scry < -9 * 16) || (24 * 16 < eny - Game_FieldScrl.scry))) {
+                  //親の残り数を減らしてから消える
+                  if(!endie) {
+                    endie = true;
+                    enp[0].GetComponent<Game_EnemyCtrl>().ena[3]--;
+                  }
+                  DestroyEnemy(false);
+                  return;
+                }
+              } else if(enn != 71) {
+                if((enn < 24) || ((enn == 24) && ((int)(ena[0] % 25) == 22)) ||
+                   ((enn == 25) || ((36 <= enn) && (enn < 56) && (enn != 39 && enn != 40 && enn != 41 && enn != 42 && enn != 44) ||
+                                    ((56 <= enn) && (enn != 56 && enn != 62 && enn != 63 && enn != 68))))) {
+                  if((enx - Game_FieldScrl.scrx < -9 * 16) || (34 * 16 < enx - Game_FieldScrl.scrx) ||
+                     (eny - Game_FieldScrl.scry < -9 * 16) || (24 * 16 < eny - Game_FieldScrl.scry)) {
+                    DestroyEnemy(false);
+                    return;
+                  }
+                }
+              }
+            }
+          }
+        }
+
+        if(endam <= 0) {
+          transform.position = new Vector3(Mathf.Round((enx - Game_FieldScrl.scrx - 16 * 25 / 2) * 2.0f) * 0.005f, Mathf.Round((eny - Game_FieldScrl.scry - 120) * 2.0f) * 0.005f, 0);  //画面にある分だけ出力
+        } else {
+          if(endam % 2 == 0) {
+            transform.position = new Vector3(Mathf.Round((enx + 1 - Game_FieldScrl.scrx - 16 * 25 / 2) * 2.0f) * 0.005f, Mathf.Round((eny - Game_FieldScrl.scry - 120) * 2.0f) * 0.005f, 0);  //画面にある分だけ出力
+          } else {
+            transform.position = new Vector3(Mathf.Round((enx - 1 - Game_FieldScrl.scrx - 16 * 25 / 2) * 2.0f) * 0.005f, Mathf.Round((eny - Game_FieldScrl.scry - 120) * 2.0f) * 0.005f, 0);  //画面にある分だけ出力
+          }
+        }
+        if((endam <= 0) || ((36 <= enn) && (enn < 56))) {
+          ent++;  //耐えてる時はカウントしない
+        }
+        if(endam > 0) {
+          endam--;
+        } else if(enmutd > 0) {
+          enmutd--;
+          if(((enmutd / 2) % 4) == 0) {
+            enSR.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+          } else if(((enmutd / 2) % 4) == 2) {
+            enSR.color = new Color(0.5f, 0.5f, 0.5f, 1.0f);
+          } else {
+            enSR.color = new Color(0.75f, 0.75f, 0.75f, 1.0f);
+          }
+        }
+        if(enmutg > 0) {
+          enmutg--;
+        }
+        for(int i = 0; i < 32; i++) {
+          if(enmuta[i] > 0) {
+            enmuta[i]--;
+          }
+        }
+      }
+    }
+  }
+
+  //0:どくお
+  void Dokuo() {
+    if(ent == 0) {
+      switch(Game_WarpJudge.level) {
+        case 0:  enlife = 6;
+                 break;
+        case 1:  enlife = 6;
+                 break;
+        case 2:  enlife = 8;
+                 break;
+        case 3:  enlife = 8;
+                 break;
+      }
+      switch(Game_WarpJudge.level) {
+        case 0:
+        case 1:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * 1.25f;  //ダッシュしてくるように
+                 break;
+        case 2:
+        case 3:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * 1.75f;  //高速で動く
+                 break;
+      }
+      encvy = 0;
+    }
+    envx = 0.0f;  //再計算
+    envy = 0.0f;
+
+    if(!endie) {  //敵が生きてるとき
+      if(encvy == 0) {
+        if(anit[0] == -1) {
+          if((encvx >= 0) && (anit[0] < 7)) {
+            anit[0] = 8 - 1;  //右向き
+          } else {
+            anit[0] = 0;  //左向き
+          }
+        } else {
+          if((encvx >= 0) && (anit[0] < 7)) {
+            anit[0] = Mathf.Min(anit[0] + 1, 8 - 1);
+          } else if((encvx < 0) && (anit[0] > 0)) {
+            anit[0] = Mathf.Max(anit[0] - 1, 0);
+          }
+        }
+        anit[1] = (anit[1] + 1) % (8 * 3);
+        if((1 <= anit[0]) && (anit[0] < 4)) {
+          anic = 0;
+          if(encvx >= 0) {
+            anic += 100;
+          }
+        } else if((4 <= anit[0]) && (anit[0] < 7)) {
+          anic = 0;
+          if(encvx < 0) {
+            anic += 100;
+          }
+        } else {
+          anic = (anit[1] / 3) + 1;
+        }
+      } else {  //上下移動のとき
+        if(encvx >= 0) {
+          anit[0] = 8 - 1;  //右向き
+        } else {
+          anit[0] = 0;  //左向き
+        }
+        anit[1] = -1;
+        anic = 9;  //これだけで決める
+      }
+      enSR.sprite = Chr[anic % 100];
+      enSR.flipX = ((anic / 100) % 2 == 1);
+      enSR.flipY = ((anic / 200) % 2 == 1);
+      enSR.flipX = enSR.flipX ^ (encvx < 0);  //左向きの時はすべて反転
+    }
+
+    if(!endie) {  //敵が生きてるとき
+      encvy += -0.25f;  //重力
+      if(encvy < -4.5f) {
+        encvy = -4.5f;
+      }
+      OffsetLift(encvy == -0.25f);
+      envx += encvx;
+      envy += encvy;
+
+      SHB.SpHitBG(enn, enx, eny, envx, envy, encvx, encvy, enlift, enbv, px, py, w, h, bghx, bghy);
+      enx = SHB.ret_x;
+      eny = SHB.ret_y;
+      encvx = SHB.ret_cvx;
+      encvy = SHB.ret_cvy;
+      enlift = SHB.ret_lift;
+      enbv = SHB.ret_bv;
+    } else {  //死ぬとき
+      DeadZako();
+    }
+  }
+
+  //1:スライドさん
+  void Slidem() {
+    if(ent == 0) {
+      switch(Game_WarpJudge.level) {
+        case 0:  enlife = 6;
+                 break;
+        case 1:  enlife = 10;
+                 break;
+        case 2:  enlife = 18;
+                 break;
+        case 3:  enlife = 18;
+                 break;
+      }
+      encvx = Mathf.Sign(myMC.GetPos().x - enx) * 0.75f;  //ゆっくりで歩み寄り
+      encvy = 0;
+    }
+    envx = 0.0f;  //再計算
+    envy = 0.0f;
+
+    if(!endie) {  //敵が生きてるとき
+      if(anit[0] == -1) {  //アニメーションの仕方が指定されていない時
+        if((encvx >= 0) && (anit[0] < 7)) {
+          anit[0] = 8 - 1;  //右向き
+        } else {
+          anit[0] = 0;  //左向き
+        }
+      } else {
+        if((encvx >= 0) && (anit[0] < 7)) {
+          anit[0] = Mathf.Min(anit[0] + 1, 8 - 1);
+        } else if((encvx < 0) && (anit[0] > 0)) {
+          anit[0] = Mathf.Max(anit[0] - 1, 0);
+        }
+      }
+      anit[1] = (anit[1] + 1) % (4 * 3);  //足踏みする方向は変わらず
+      anit[2] = (anit[2] + 1) % 6;
+      if((1 <= anit[0]) && (anit[0] < 4)) {
+        anic = 0;  //画面中央部から見える方向からの見た目画像
+        if(encvx >= 0) {
+          anic += 100;
+        }
+      } else if((4 <= anit[0]) && (anit[0] < 7)) {
+        anic = 0;  //画面中央部から見える方向からの見た目画像
+        if(encvx < 0) {
+          anic += 100;
+        }
+      } else {  //列が変化しないとき
+        if(Mathf.Abs((myMC.GetPos().y - 16) - (eny - 4)) < 1) {  //自機と同じ高さのとき
+          anic = (anit[2] / 3) + 4;
+        } else if(anit[1] < 3 * 2) {  //歩行
+          anic = (anit[1] / 3) + 1;
+        } else {
+          anic = (((4 * 3) - 1) - anit[1]) / 3 + 2;
+        }
+      }
+      enSR.sprite = Chr[anic % 100];
+      enSR.flipX = ((anic / 100) % 2 == 1);
+      enSR.flipY = ((anic / 200) % 2 == 1);
+      enSR.flipX = enSR.flipX ^ (encvx < 0);  //左向きの時はすべて反転
+    }
+
+    if(!endie) {  //敵が生きてるとき
+      if(Mathf.Abs((myMC.GetPos().y - 16) - (eny - 4)) < 1) {
+        switch(Game_WarpJudge.level) {
+          case 0:
+          case 1:  encvx = Mathf.Sign(encvx) * 2.75f;  //加速させる
+                   break;
+          case 2:
+          case 3:  encvx = Mathf.Sign(encvx) * 3.75f;  //加速させる
+                   break;
+          default: break;
+        }
+      } else {
+        encvx = Mathf.Sign(encvx) * 0.75f;  //ゆっくりで歩み寄り
+      }
+      encvy += -0.25f;  //重力
+      if(encvy < -4.5f) {
+        encvy = -4.5f;
+      }
+      OffsetLift(encvy == -0.25f);
+      envx += encvx;
+      envy += encvy;
+
+      SHB.SpHitBG(enn, enx, eny, envx, envy, encvx, encvy, enlift, enbv, px, py, w, h, bghx, bghy);
+      enx = SHB.ret_x;
+      eny = SHB.ret_y;
+      encvx = SHB.ret_cvx;
+      encvy = SHB.ret_cvy;
+      enlift = SHB.ret_lift;
+      enbv = SHB.ret_bv;
+    } else {  //死ぬとき
+      DeadZako();
+    }
+  }
+
+  //2:ぬるこポップ
+  void Nullcopop() {
+    if(ent == 0) {
+      switch(Game_WarpJudge.level) {
+        case 0:  enlife = 6;
+                 break;
+        case 1:  enlife = 18;
+                 break;
+        case 2:  enlife = 26;
+                 break;
+        case 3:  enlife = 26;
+                 break;
+      }
+      switch(Game_WarpJudge.level) {
+        case 0:
+        case 1:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * 2.75f;  //ダッシュしてくるように
+                 break;
+        case 2:
+        case 3:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * 3.75f;  //高速で動く
+                 break;
+      }
+      encvy = 0;
+    }
+    envx = 0.0f;  //再計算
+    envy = 0.0f;
+
+    if(!endie) {  //敵が生きてるとき
+      if(encvy == 0) {
+        if(anit[0] == -1) {  //アニメーションの仕方が指定されていない時
+          if((encvx >= 0) && (anit[0] < 7)) {
+            anit[0] = 8 - 1;  //右向き
+          } else {
+            anit[0] = 0;  //左向き
+          }
+        } else {
+          if((encvx >= 0) && (anit[0] < 7)) {
+            anit[0] = Mathf.Min(anit[0] + 1, 8 - 1);
+          } else if((encvx < 0) && (anit[0] > 0)) {
+            anit[0] = Mathf.Max(anit[0] - 1, 0);
+          }
+        }
+        anit[1] = (anit[1] + 1) % (4 * 3);
+        if((1 <= anit[0]) && (anit[0] < 4)) {  //走るとき
+          anic = 0;  //画面中央部から見える方向からの見た目画像
+          if(encvx >= 0) {
+            anic += 100;  //クルッと回って左向きになるとき
+          }
+        } else if((4 <= anit[0]) && (anit[0] < 7)) {
+          anic = 0;  //画面中央部から見える方向からの見た目画像
+          if(encvx < 0) {
+            anic += 100;  //クルッと回って右向きになるとき
+          }
+        } else {  //列が変化しないとき
+          anic = (anit[1] / 3) + 1;  //これだけで決める
+        }
+      } else {  //上下移動のとき
+        if(encvx >= 0) {
+          anit[0] = 8 - 1;  //右向き
+        } else {
+          anit[0] = 0;  //左向き
+        }
+        anit[1] = -1;
+        anic = 5;  //これだけで決める
+      }
+      enSR.sprite = Chr[anic % 100];
+      enSR.flipX = ((anic / 100) % 2 == 1);
+      enSR.flipY = ((anic / 200) % 2 == 1);
+      enSR.flipX = enSR.flipX ^ (encvx < 0);  //左向きの時はすべて反転
+    }
+
+    if(!endie) {  //敵が生きてるとき
+      encvy += -0.25f;  //重力
+      if(encvy < -4.5f) {
+        encvy = -4.5f;
+      }
+      OffsetLift(encvy == -0.25f);
+      envx += encvx;
+      envy += encvy;
+
+      SHB.SpHitBG(enn, enx, eny, envx, envy, encvx, encvy, enlift, enbv, px, py, w, h, bghx, bghy);
+      enx = SHB.ret_x;
+      eny = SHB.ret_y;
+      encvx = SHB.ret_cvx;
+      encvy = SHB.ret_cvy;
+      enlift = SHB.ret_lift;
+      enbv = SHB.ret_bv;
+    } else {  //死ぬとき
+      DeadZako();
+    }
+  }
+
+  //3:自爆シルバーF
+  void JienF() {
+    if(ent == 0) {
+      switch(Game_WarpJudge.level) {
+        case 0:  enlife = 6;
+                 break;
+        case 1:  enlife = 12;
+                 break;
+        case 2:  enlife = 12;
+                 break;
+        case 3:  enlife = 12;
+                 break;
+      }
+      switch(Game_WarpJudge.level) {
+        case 0:
+        case 1:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * 1.50f;
+                 encvy = Mathf.Sign(myMC.GetPos().y - eny) * 0.50f;  //ダッシュしてくるように
+                 break;
+        case 2:
+        case 3:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * 2.25f;
+                 encvy = Mathf.Sign(myMC.GetPos().y - eny) * 0.75f;  //高速で動く
+                 break;
+        default: break;
+      }
+    }
+    envx = 0.0f;  //再計算
+    envy = 0.0f;
+
+    if(!endie) {  //敵が生きてるとき
+      if(anit[0] == -1) {
+        if((encvx >= 0) && (anit[0] < 7)) {
+          anit[0] = 8 - 1;  //右向き
+        } else {
+          anit[0] = 0;  //左向き
+        }
+      } else {
+        if((encvx >= 0) && (anit[0] < 7)) {
+          anit[0] = Mathf.Min(anit[0] + 1, 8 - 1);
+        } else if((encvx < 0) && (anit[0] > 0)) {
+          anit[0] = Mathf.Max(anit[0] - 1, 0);
+        }
+      }
+      anit[1] = (anit[1] + 1) % (4 * 3);
+      if((1 <= anit[0]) && (anit[0] < 4)) {
+        anic = 0;  //画面中央部から見える方向からの見た目画像
+        if(encvx >= 0) {
+          anic += 100;
+        }
+      } else if((4 <= anit[0]) && (anit[0] < 7)) {
+        anic = 0;  //画面中央部から見える方向からの見た目画像
+        if(encvx < 0) {
+          anic += 100;
+        }
+      } else {  //列が変化しないとき
+        anic = (anit[1] / 3) + 1;  //これだけで決める
+      }
+      enSR.sprite = Chr[anic % 100];
+      enSR.flipX = ((anic / 100) % 2 == 1);
+      enSR.flipY = ((anic / 200) % 2 == 1);
+      enSR.flipX = enSR.flipX ^ (encvx < 0);  //左向きの時はすべて反転
+    }
+
+    if(!endie) {  //敵が生きてるとき
+      envx += encvx;
+      envy += encvy;
+
+      SHB.SpHitBG(enn, enx, eny, envx, envy, encvx, encvy, enlift, enbv, px, py, w, h, bghx, bghy);
+      enx = SHB.ret_x;
+      eny = SHB.ret_y;
+      encvx = SHB.ret_cvx;
+      encvy = SHB.ret_cvy;
+      enlift = SHB.ret_lift;
+      enbv = SHB.ret_bv;
+    } else {  //死ぬとき
+      DeadZako();
+    }
+  }
+
+  //4:ガイコツ
+  void Scarcinov() {
+    if(ent == 0) {
+      switch(Game_WarpJudge.level) {
+        case 0:  enlife = 6;
+                 break;
+        case 1:  enlife = 24;
+                 break;
+        case 2:  enlife = 32;
+                 break;
+        case 3:  enlife = 32;
+                 break;
+      }
+      switch(Game_WarpJudge.level) {
+        case 0:
+        case 1:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * (3.0f / 1.0f);  //先に喰らえ！
+                 break;
+        case 2:
+        case 3:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * 3.65625f;  //先に喰らえ！
+                 break;
+        default: break;
+      }
+      encvy = 0;
+      ena[1] = 0;
+    }
+    envx = 0.0f;  //再計算
+    envy = 0.0f;
+
+    if(!endie) {  //敵が生きてるとき
+      switch((int)ena[1]) {
+        case 0:
+          if(anit[0] == -1) {
+            anit[0] = 0;
+          }
+          if(anit[1] == -1) {
+            anit[1] = 0;
+          } else {
+            if(((Game_WarpJudge.level < 2) && (Mathf.Abs(encvx) < (1.0f / 1.0f))) || ((Game_WarpJudge.level >= 2) && (Mathf.Abs(encvx) < (1.5f / 1.0f)))) {
+              if(anit[1] < 4) {
+                anit[1] = Mathf.Min(anit[1] + 1, 4);
+              }
+            } else if(((Game_WarpJudge.level < 2) && (Mathf.Abs(encvx) >= (1.0f / 1.0f))) || ((Game_WarpJudge.level >= 2) && (Mathf.Abs(encvx) >= (1.5f / 1.0f)))) {
+              if(anit[1] > 0) {
+                anit[1] = Mathf.Max(anit[1] - 1, 0);
+              }
+            }
+          }
+          if(anit[0] > 0) {
+            if(anit[0] > 0) {
+              anit[0] = Mathf.Max(anit[0] - 1, 0);
+            }
+            anic = 3;
+          } else {
+            if(anit[1] < 1) {
+              anic = 2;  //ほぼ止まり
+            } else if((1 <= anit[1]) && (anit[1] < 4)) {
+              anic = 1;  //進行中
+            } else if(4 <= anit[1]) {
+              anic = 0;  //ほぼ最高速
+            }
+          }
+          break;
+        case 1:
+          if(anit[0] == -1) {
+            anit[0] = 0;
+          }
+          if(anit[0] > 0) {
+            if(anit[0] > 0) {
+              anit[0] = Mathf.Max(anit[0] - 1, 0);
+            }
+            anic = 3;
+          } else if(anit[0] < 0) {
+            if(anit[0] < 0) {
+              anit[0] = Mathf.Min(anit[0] + 1, 0);
+            }
+            anic = 103;
+          } else {  //上下移動だけの
+            if(encvy >= 0) {  //上昇時
+              if(anit[2] > 3) {
+                anic = 4;  //上から立ったまま上昇する
+              } else {
+                anic = 5;  //カクカク動く
+              }
+              anit[2] = Mathf.Max(anit[2] - 1, 3);
+            } else {  //下降時
+              if(anit[2] > 0) {
+                anic = 4;  //上から立ったまま上昇する
+              } else {
+                anic = 6;  //カクカク動く
+              }
+              anit[2] = Mathf.Max(anit[2] - 1, 0);
+            }
+          }
+          break;
+        default: break;
+      }
+      enSR.sprite = Chr[anic % 100];
+      enSR.flipX = ((anic / 100) % 2 == 1);
+      enSR.flipY = ((anic / 200) % 2 == 1);
+      switch((int)ena[1]) {
+        case 0:  enSR.flipX = enSR.flipX ^ (encvx < 0);
+                 break;  //左向きの時はすべて反転
+        case 1:  enSR.flipX = enSR.flipX ^ (Mathf.Sign(myMC.GetPos().x - enx) == -1);
+                 break;  //ターゲット方向を見るようにする
+        default: break;
+      }
+    }
+
+    if(!endie) {  //敵が生きてるとき
+      switch((int)ena[1]) {
+        case 0:
+          float g;
+          g = encvx;
+          switch(Game_WarpJudge.level) {
+            case 0:
+            case 1:  encvx += -Mathf.Sign(encvx) * ((1.0f / 16.0f) / 1.0f);  //放物線上に動く
+                     break;
+            case 2:
+            case 3:  encvx += -Mathf.Sign(encvx) * ((1.5f / 16.0f) / 1.0f);  //放物線上に動く
+                     break;
+            default: break;
+          }
+          if(encvx == 0) {
+            if(Mathf.Abs(myMC.GetPos().x - enx) < 48) {
+              anit[0] = 8 / 2 - 1;
+              if(Mathf.Sign(myMC.GetPos().x - enx) != Mathf.Sign(g)) {
+                anit[0] *= -1;
+              }
+              anit[2] = 3 * 2;
+              ena[1] = 1;
+              encvy = 0.25f * 38;
+            } else {
+              switch(Game_WarpJudge.level) {
+                case 0:
+                case 1:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * (3.0f / 1.0f);  //先に喰らえ！
+                         break;
+                case 2:
+                case 3:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * 3.65625f;  //先に喰らえ！
+                         break;
+                default: break;
+              }
+            }
+          }
+          break;
+        case 1:
+          encvy += -0.25f;
+          if(encvy < -0.25f * 38) {  //途中で落ちたら最後の方に戻す
+            anit[0] = 8 / 2 - 1;
+            ena[1] = 0;
+            switch(Game_WarpJudge.level) {
+              case 0:
+              case 1:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * (3.0f / 1.0f);  //先に喰らえ！
+                       break;
+              case 2:
+              case 3:  encvx = Mathf.Sign(myMC.GetPos().x - enx) * 3.65625f;  //先に喰らえ！
+                       break;
+              default: break;
+            }
+            encvy = 0;
+          }
+          break;
+        default: break;
+      }
+      switch((int)ena[1]) {
+        case 0:
+          envx += encvx;
+          envy += encvy;
+
+          SHB.SpHitBG(enn, enx, eny, envx, envy, encvx, encvy, enlift, enbv, px, py, w, h, bghx, bghy);
+          enx = SHB.ret_x;
+          eny = SHB.ret_y;
+          encvx = SHB.ret_cvx;
+          encvy = SHB.ret_cvy;
+          enlift = SHB.ret_lift;
+          enbv = SHB.ret_bv;
+          break;
+        case 1:
+          envx += encvx;
+          envy += encvy;
+
+          //Game_SpHitBGは呼ばず画面を飛び出していく
+          enx += envx;
+          eny += envy;
+          break;
+        default: break;
+      }
+    } else {  //死ぬとき
+      DeadZako();
+    }
+  }
 }
