@@ -19,11 +19,11 @@ public class Game_EnemyBorn : MonoBehaviour
     {
         if (b_Chr.Count == 0)
         {
-            Sprite[] sg1 = Resources.LoadAll<Sprite>("Images/gchara/");
+            Sprite[] gcharaChr = Resources.LoadAll<Sprite>("Images/gchara/");
             
             for (int j = 0; j < 72; j++)
             {
-                Sprite[] st1;
+                Sprite[] enChr;
 
                 int i;
 
@@ -31,416 +31,416 @@ public class Game_EnemyBorn : MonoBehaviour
                 {
                     //本
                     case 0:
-                        st1 = new Sprite[10];
+                        enChr = new Sprite[10];
                         for (i = 0;i<10;i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en00_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en00_" + i.ToString()));
                         }
                         break;
                     //リボン
                     case 1:
-                        st1 = new Sprite[6];
+                        enChr = new Sprite[6];
                         for (i = 0; i < 6; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en01_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en01_" + i.ToString()));
                         }
                         break;
                     //置物
                     case 2:
-                        st1 = new Sprite[6];
+                        enChr = new Sprite[6];
                         for (i = 0; i < 6; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en02_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en02_" + i.ToString()));
                         }
                         break;
                     //PCマウス
                     case 3:
-                        st1 = new Sprite[5];
+                        enChr = new Sprite[5];
                         for (i = 0; i < 5; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en03_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en03_" + i.ToString()));
                         }
                         break;
                     //模様
                     case 4:
-                        st1 = new Sprite[7];
+                        enChr = new Sprite[7];
                         for (i = 0; i < 7; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en04_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en04_" + i.ToString()));
                         }
                         break;
                     //動くテープ類
                     case 5:
-                        st1 = new Sprite[13];
+                        enChr = new Sprite[13];
                         for (i = 0; i < 13; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en05_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en05_" + i.ToString()));
                         }
                         break;
                     //歯
                     case 6:
-                        st1 = new Sprite[8];
+                        enChr = new Sprite[8];
                         for (i = 0; i < 8; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en06_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en06_" + i.ToString()));
                         }
                         break;
                     //電池と電池矢印
                     case 7:
-                        st1 = new Sprite[10];
+                        enChr = new Sprite[10];
                         for (i = 0; i < 10; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en07_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en07_" + i.ToString()));
                         }
                         break;
                     //電池切れと通常電池
                     case 8:
-                        st1 = new Sprite[14];
+                        enChr = new Sprite[14];
                         for (i = 0; i < 14; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en08_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en08_" + i.ToString()));
                         }
                         break;
                     //チェック
                     case 9:
-                        st1 = new Sprite[8];
+                        enChr = new Sprite[8];
                         for (i = 0; i < 8; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en09_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en09_" + i.ToString()));
                         }
                         break;
                     //CD
                     case 10:
-                        st1 = new Sprite[8];
+                        enChr = new Sprite[8];
                         for (i = 0; i < 8; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en10_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en10_" + i.ToString()));
                         }
                         break;
                     //カッター
                     case 11:
-                        st1 = new Sprite[20];
+                        enChr = new Sprite[20];
                         for (i = 0; i < 20; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en11_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en11_" + i.ToString()));
                         }
                         break;
                     //コンセント
                     case 12:
-                        st1 = new Sprite[17];
+                        enChr = new Sprite[17];
                         for (i = 0; i < 17; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en12_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en12_" + i.ToString()));
                         }
                         break;
                     //黒丸
                     case 13:
-                        st1 = new Sprite[3];
+                        enChr = new Sprite[3];
                         for (i = 0; i < 3; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en13_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en13_" + i.ToString()));
                         }
                         break;
                     //絵
                     case 14:
-                        st1 = new Sprite[6];
+                        enChr = new Sprite[6];
                         for (i = 0; i < 6; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en14_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en14_" + i.ToString()));
                         }
                         break;
                     //フロッピー
                     case 15:
-                        st1 = new Sprite[6];
+                        enChr = new Sprite[6];
                         for (i = 0; i < 6; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en15_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en15_" + i.ToString()));
                         }
                         break;
                     //ルーター
                     case 16:
-                        st1 = new Sprite[5];
+                        enChr = new Sprite[5];
                         for (i = 0; i < 5; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en16_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en16_" + i.ToString()));
                         }
                         break;
                     //ゼンマイ
                     case 17:
-                        st1 = new Sprite[12];
+                        enChr = new Sprite[12];
                         for (i = 0; i < 12; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en17_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en17_" + i.ToString()));
                         }
                         break;
                     //コーヒー
                     case 18:
-                        st1 = new Sprite[4];
+                        enChr = new Sprite[4];
                         for (i = 0; i < 4; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en18_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en18_" + i.ToString()));
                         }
                         break;
                     //動くマウス
                     case 19:
-                        st1 = new Sprite[11];
+                        enChr = new Sprite[11];
                         for (i = 0; i < 11; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en19_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en19_" + i.ToString()));
                         }
                         break;
                     //シャーペン
                     case 20:
-                        st1 = new Sprite[2];
+                        enChr = new Sprite[2];
                         for (i = 0; i < 2; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en20_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en20_" + i.ToString()));
                         }
                         break;
                     //ペットボトル
                     case 21:
-                        st1 = new Sprite[10];
+                        enChr = new Sprite[10];
                         for (i = 0; i < 10; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en21_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en21_" + i.ToString()));
                         }
                         break;
                     //スネーク(色別)
                     case 22:
-                        st1 = new Sprite[84];
+                        enChr = new Sprite[84];
                         for (i = 0; i < 84; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en22_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en22_" + i.ToString()));
                         }
                         break;
 
                     //USB
                     case 24:
-                        st1 = new Sprite[5];
+                        enChr = new Sprite[5];
                         for (i = 0; i < 5; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en24_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en24_" + i.ToString()));
                         }
                         break;
                     //コーナーキューブ
                     case 25:
-                        st1 = new Sprite[10];
+                        enChr = new Sprite[10];
                         for (i = 0; i < 10; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("en25_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("en25_" + i.ToString()));
                         }
                         break;
 
                     //アラベスクバレット
                     case 26:
-                        st1 = new Sprite[23];
+                        enChr = new Sprite[23];
                         for (i = 0; i < 23; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("bo00_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("bo00_" + i.ToString()));
                         }
                         break;
                     //リストカンパネラバレット
                     case 27:
-                        st1 = new Sprite[16];
+                        enChr = new Sprite[16];
                         for (i = 0; i < 16; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("bo01_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("bo01_" + i.ToString()));
                         }
                         break;
                     //フェニックスバレット
                     case 29:
-                        st1 = new Sprite[4];
+                        enChr = new Sprite[4];
                         for (i = 0; i < 4; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("bo03_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("bo03_" + i.ToString()));
                         }
                         break;
                     //カオティックオーバードライブバレット
                     case 30:
-                        st1 = new Sprite[27];
+                        enChr = new Sprite[27];
                         for (i = 0; i < 27; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("bo04_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("bo04_" + i.ToString()));
                         }
                         break;
                     //マーキュリフェスバレット
                     case 31:
-                        st1 = new Sprite[24];
+                        enChr = new Sprite[24];
                         for (i = 0; i < 24; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("bo05_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("bo05_" + i.ToString()));
                         }
                         break;
                     //マーチオブザシープスバレット
                     case 32:
-                        st1 = new Sprite[22];
+                        enChr = new Sprite[22];
                         for (i = 0; i < 22; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("bo06_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("bo06_" + i.ToString()));
                         }
                         break;
                     //ロックスパイラルバレット
                     case 33:
-                        st1 = new Sprite[12];
+                        enChr = new Sprite[12];
                         for (i = 0; i < 12; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("bo07_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("bo07_" + i.ToString()));
                         }
                         break;
                     //ファイアウォールストライクバレット
                     case 34:
-                        st1 = new Sprite[5];
+                        enChr = new Sprite[5];
                         for (i = 0; i < 5; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("bo08_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("bo08_" + i.ToString()));
                         }
                         break;
                     //キャバリスタシンドロームバレット
                     case 35:
-                        st1 = new Sprite[13];
+                        enChr = new Sprite[13];
                         for (i = 0; i < 13; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("bo09_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("bo09_" + i.ToString()));
                         }
                         break;
 
                     //ゲージ
                     case 36:
-                        st1 = new Sprite[1] { System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_0")) };
+                        enChr = new Sprite[1] { System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_0")) };
                         break;
                     //当たり演出
                     case 37:
-                        st1 = new Sprite[1] { System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_3")) };
+                        enChr = new Sprite[1] { System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_3")) };
                         break;
                     //攻撃命中演出
                     case 38:
-                        st1 = new Sprite[3];
+                        enChr = new Sprite[3];
                         for (i = 0; i < 3; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_" + i.ToString()));
                         }
                         break;
                     //回避演出、反射演出
                     case 39:
                     case 66:
-                        st1 = new Sprite[6];
+                        enChr = new Sprite[6];
                         for (i = 0; i < 6; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef01_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef01_" + i.ToString()));
                         }
                         break;
                     //プレイヤー死亡演出、弾屈折、弾吸収
                     case 40:
                     case 42:
                     case 43:
-                        st1 = new Sprite[1] { System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_4")) };
+                        enChr = new Sprite[1] { System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_4")) };
                         break;
                     //LASTBURST
                     case 41:
-                        st1 = new Sprite[3];
-                        st1[0] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_5"));
+                        enChr = new Sprite[3];
+                        enChr[0] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_5"));
                         for (i = 0; i < 2; i++)
                         {
-                            st1[i + 1] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_" + (i + 8).ToString()));
+                            enChr[i + 1] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_" + (i + 8).ToString()));
                         }
                         break;
                     //Acquired
                     case 44:
-                        st1 = new Sprite[2];
+                        enChr = new Sprite[2];
                         for (i = 0; i < 2; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_" + (i + 6).ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_" + (i + 6).ToString()));
                         }
                         break;
                     //Hack!
                     case 45:
-                        st1 = new Sprite[3];
+                        enChr = new Sprite[3];
                         for (i = 0; i < 3; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_" + (i + 10).ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_" + (i + 10).ToString()));
                         }
                         break;
                     //ACCESS
                     case 46:
                     case 48:
                     case 49:
-                        st1 = new Sprite[3];
+                        enChr = new Sprite[3];
                         for (i = 0; i < 3; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_" + (i + 13).ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_" + (i + 13).ToString()));
                         }
                         break;
                     //BREAK
                     case 47:
-                        st1 = new Sprite[1] { System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_16")) };
+                        enChr = new Sprite[1] { System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_16")) };
                         break;
                     //ERROR
                     case 50:
-                        st1 = new Sprite[1] { System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_17")) };
+                        enChr = new Sprite[1] { System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_17")) };
                         break;
                     //START
                     case 51:
-                        st1 = new Sprite[4];
+                        enChr = new Sprite[4];
                         for (i = 0; i < 3; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_" + (i + 19).ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_" + (i + 19).ToString()));
                         }
-                        st1[3] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_18"));
+                        enChr[3] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_18"));
                         break;
                     //ウィルス表記
                     case 52:
-                        st1 = new Sprite[1] { System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_22")) };
+                        enChr = new Sprite[1] { System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_22")) };
                         break;
                     //デリート！
                     case 53:
-                        st1 = new Sprite[3];
+                        enChr = new Sprite[3];
                         for (i = 0; i < 3; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_" + (i + 23).ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_" + (i + 23).ToString()));
                         }
                         break;
                     //ヒット
                     case 54:
-                        st1 = new Sprite[4];
+                        enChr = new Sprite[4];
                         for (i = 0; i < 4; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef02_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef02_" + i.ToString()));
                         }
                         break;
                     //マカロンチャーム
                     case 55:
-                        st1 = new Sprite[1] { System.Array.Find(sg1, sprite => sprite.name.Equals("ef03")) };
+                        enChr = new Sprite[1] { System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef03")) };
                         break;
                     //ブロック時のエフェクト各種
                     case 57:
-                        st1 = new Sprite[66];
+                        enChr = new Sprite[66];
                         for (i = 0; i < 66; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef00_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef00_" + i.ToString()));
                         }
                         break;
 
                     //空蝉バレット
                     case 63:
-                        st1 = new Sprite[36];
+                        enChr = new Sprite[36];
                         for (i = 0; i < 36; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("bo02_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("bo02_" + i.ToString()));
                         }
                         break;
                     case 68:
-                        st1 = new Sprite[26];
+                        enChr = new Sprite[26];
                         for (i = 0; i < 26; i++)
                         {
-                            st1[i] = System.Array.Find(sg1, sprite => sprite.name.Equals("ef04_" + i.ToString()));
+                            enChr[i] = System.Array.Find(gcharaChr, sprite => sprite.name.Equals("ef04_" + i.ToString()));
                         }
                         break;
                     default:
-                        st1 = new Sprite[0];
+                        enChr = new Sprite[0];
                         break;
                 }
 
-                b_Chr.Add(st1);
+                b_Chr.Add(enChr);
             }
         }
     }
@@ -496,51 +496,51 @@ public class Game_EnemyBorn : MonoBehaviour
     }
 
     //検索
-    public GameObject SearchTarget(int dist,GameObject start_g)
+    public GameObject SearchTarget(int rank,GameObject start_g)
     {
         int i;
 
-        GameObject res = null;
+        GameObject en = null;
 
-        GameObject[] res2 = new GameObject[3];
-        float res3 = 1023;
-        float[] res4 = new float[3] { 1023, 1023, 1023 };
+        GameObject[] nearob = new GameObject[3];
+        float len = 1023;
+        float[] nearlen = new float[3] { 1023, 1023, 1023 };
 
         for (i = 0; i < transform.childCount; i++)
         {
-            res = transform.GetChild(i).gameObject;
+            en = transform.GetChild(i).gameObject;
 
-            if (res != null && res != start_g)
+            if (en != null && en != start_g)
             {
-                if (res.GetComponent<Game_EnemyCtrl>().GetHitType(1) == 1 && !res.GetComponent<Game_EnemyCtrl>().GetDie() )
+                if (en.GetComponent<Game_EnemyCtrl>().GetHitType(1) == 1 && !en.GetComponent<Game_EnemyCtrl>().GetDie() )
                 {
-                    if(37 > res.GetComponent<Game_EnemyCtrl>().GetNum() || res.GetComponent<Game_EnemyCtrl>().GetNum() >= 41)
+                    if(37 > en.GetComponent<Game_EnemyCtrl>().GetNum() || en.GetComponent<Game_EnemyCtrl>().GetNum() >= 41)
                     {
-                        res3 = Mathf.Sqrt(Mathf.Pow(res.GetComponent<Game_EnemyCtrl>().GetPos().x - start_g.GetComponent<Game_EnemyCtrl>().GetPos().x, 2) +
-                                        Mathf.Pow(res.GetComponent<Game_EnemyCtrl>().GetPos().y - start_g.GetComponent<Game_EnemyCtrl>().GetPos().y, 2));
-                        if (res4[0] > res3)
+                        len = Mathf.Sqrt(Mathf.Pow(en.GetComponent<Game_EnemyCtrl>().GetPos().x - start_g.GetComponent<Game_EnemyCtrl>().GetPos().x, 2) +
+                                        Mathf.Pow(en.GetComponent<Game_EnemyCtrl>().GetPos().y - start_g.GetComponent<Game_EnemyCtrl>().GetPos().y, 2));
+                        if (nearlen[0] > len)
                         {
-                            res4[2] = res4[1];
-                            res2[2] = res2[1];
+                            nearlen[2] = nearlen[1];
+                            nearob[2] = nearob[1];
 
-                            res4[1] = res4[0];
-                            res2[1] = res2[0];
+                            nearlen[1] = nearlen[0];
+                            nearob[1] = nearob[0];
 
-                            res4[0] = res3;
-                            res2[0] = res;
+                            nearlen[0] = len;
+                            nearob[0] = en;
                         }
-                        else if (res4[1] > res3)
+                        else if (nearlen[1] > len)
                         {
-                            res4[2] = res4[1];
-                            res2[2] = res2[1];
+                            nearlen[2] = nearlen[1];
+                            nearob[2] = nearob[1];
 
-                            res4[1] = res3;
-                            res2[1] = res;
+                            nearlen[1] = len;
+                            nearob[1] = en;
                         }
-                        else if (res4[2] > res3)
+                        else if (nearlen[2] > len)
                         {
-                            res4[2] = res3;
-                            res2[2] = res;
+                            nearlen[2] = len;
+                            nearob[2] = en;
                         }
                     }
                 }
@@ -548,7 +548,7 @@ public class Game_EnemyBorn : MonoBehaviour
         }
 
         //1023は何も敵が出ないことを示す
-        return res2[dist];
+        return nearob[rank];
     }
 
     public Sprite[] ChrPreset(int num ,int cl)

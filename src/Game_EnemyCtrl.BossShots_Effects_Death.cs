@@ -279,10 +279,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 			DestroyEnemy(false);
 			return;
 		}
-		int nu = this.enp[0].GetComponent<Game_EnemyCtrl>().GetNum();
-		float ac = this.enp[0].GetComponent<Game_EnemyCtrl>().GetAct(1);
-		float ax = this.enp[0].GetComponent<Game_EnemyCtrl>().GetAct(2);
-		Vector3 pT = this.enp[0].GetComponent<Game_EnemyCtrl>().GetPos();
+		float enpa1 = this.enp[0].GetComponent<Game_EnemyCtrl>().GetAct(1);
 
 		if(this.ent == 50)
 		{
@@ -299,12 +296,12 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 			this.anic = 49 - this.ent + 1;
 		}
 		this.enSR.sprite = Chr[this.anic];
-		this.enSR.flipX = ac == 6;
+		this.enSR.flipX = enpa1 == 6;
 		px = this.anic * 8;
 		py = 0;
 		w = this.anic * 16;
 		h = 6;
-		if(ac == 6) px *= -1;
+		if(enpa1 == 6) px *= -1;
 		enBC.offset = new Vector2(px, py);
 		enBC.size = new Vector2(w, h);
 // 移動

@@ -513,10 +513,9 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 			DestroyEnemy(false);
 			return;
 		}
-		float ppaType=enp[0].GetComponent<Game_EnemyCtrl>().GetNum();
-		float ppaAct1=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(1);
-		float ppaAct2=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(2);
-		Vector3 ppPos=enp[0].GetComponent<Game_EnemyCtrl>().GetPos();
+		float enpa1=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(1);
+		float enpa2=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(2);
+		Vector3 enpos=enp[0].GetComponent<Game_EnemyCtrl>().GetPos();
 		//初期化
 		if(ent==0){
 			enlife=1;
@@ -545,7 +544,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 			Vector2 apos;
 			switch((int)ena[1]){
 			case 0:
-				if((int)ppaAct1==5){
+				if((int)enpa1==5){
 					ena[1]=1f;
 					ena[2]=Mathf.Floor(ena[2]/30)*30;
 					if(ena[2]<0){
@@ -566,7 +565,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 				}
 				break;
 			case 1:
-				if((int)ppaAct1==5){
+				if((int)enpa1==5){
 					enhitt[1]=0;
 					ena[3]-=0.25f;
 				}
@@ -585,7 +584,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 				}
 				break;
 			}
-			apos=new Vector2(ppPos.x+Mathf.Cos(ena[2]*Mathf.Deg2Rad)*ena[3],ppPos.y+Mathf.Sin(ena[2]*Mathf.Deg2Rad)*ena[3]);
+			apos=new Vector2(enpos.x+Mathf.Cos(ena[2]*Mathf.Deg2Rad)*ena[3],enpos.y+Mathf.Sin(ena[2]*Mathf.Deg2Rad)*ena[3]);
 			encvx=apos.x-enx;
 			encvy=apos.y-eny;
 			//影響なし
@@ -593,7 +592,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 			envy+=encvy;
 			enx=apos.x;
 			eny=apos.y;
-			if((ena[1]==1f&&ppaAct1==0&&(ppaAct2==33||(Game_WarpJudge.level<2&&ppaAct2==41))||enp[0].GetComponent<Game_EnemyCtrl>().GetDie())){
+			if((ena[1]==1f&&enpa1==0&&(enpa2==33||(Game_WarpJudge.level<2&&enpa2==41))||enp[0].GetComponent<Game_EnemyCtrl>().GetDie())){
 				//消滅
 				if(!endie){
 					endie=true;
@@ -611,10 +610,6 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 
 	//ボス2姉
 	private void Boss2_Sister(){
-		float ppaType=0f;
-		float ppaAct1=0f;
-		float ppaAct2=0f;
-		Vector3 appPos;
 		int acv=0;
 		int adv=0;
 
@@ -623,10 +618,6 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 			DestroyEnemy(false);
 			return;
 		}
-		ppaType=enp[0].GetComponent<Game_EnemyCtrl>().GetNum();
-		ppaAct1=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(1);
-		ppaAct2=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(2);
-		appPos=enp[0].GetComponent<Game_EnemyCtrl>().GetPos();
 		//初期化
 		if(ent==0){
 			switch(Game_WarpJudge.level){

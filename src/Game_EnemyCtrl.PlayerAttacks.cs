@@ -109,7 +109,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 
 	void Gk_Attack0()
 	{
-		float ggg=0,hh=0;
+		float squat=0,atan=0;
 		if(ent==0)
 		{
 			enlife=8;
@@ -140,27 +140,27 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 			{
 				if(enp[0].GetComponent<Game_MyCtrl>().GetSquat())
 				{
-					ggg = 1f;
+					squat = 1f;
 				}
 				else
 				{
-					ggg = 0;
+					squat = 0;
 				}
 
-				hh = Mathf.Atan2(
-					enp[0].GetComponent<Game_MyCtrl>().GetPos().y+4-ggg*12-eny,
+				atan = Mathf.Atan2(
+					enp[0].GetComponent<Game_MyCtrl>().GetPos().y+4-squat*12-eny,
 					enp[0].GetComponent<Game_MyCtrl>().GetPos().x+enp[0].GetComponent<Game_MyCtrl>().GetHoko()*10-enx);
 
 				encvx=Mathf.Min(
 					Mathf.Max(
 						enp[0].GetComponent<Game_MyCtrl>().GetPos().x+enp[0].GetComponent<Game_MyCtrl>().GetHoko()*10-enx,
-						Mathf.Cos(hh)*(-12)),
-					Mathf.Cos(hh)*12);
+						Mathf.Cos(atan)*(-12)),
+					Mathf.Cos(atan)*12);
 				encvy=Mathf.Min(
 					Mathf.Max(
-						enp[0].GetComponent<Game_MyCtrl>().GetPos().y+4-ggg*12-eny,
-						Mathf.Sin(hh)*(-12)),
-					Mathf.Sin(hh)*12);
+						enp[0].GetComponent<Game_MyCtrl>().GetPos().y+4-squat*12-eny,
+						Mathf.Sin(atan)*(-12)),
+					Mathf.Sin(atan)*12);
 			}
 			else
 			{
@@ -176,7 +176,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 
 	void Gk_Attack0C()
 	{
-		float ggg=0;
+		float squat=0;
 		if(ent==0)
 		{
 			enlife=32;
@@ -198,11 +198,11 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 		{
 			if(enp[0].GetComponent<Game_MyCtrl>().GetSquat())
 			{
-				ggg = 1f;
+				squat = 1f;
 			}
 			else
 			{
-				ggg = 0;
+				squat = 0;
 			}
 
 			enx=enp[0].GetComponent<Game_MyCtrl>().GetPos().x
@@ -211,10 +211,10 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 					-enp[0].GetComponent<Game_MyCtrl>().GetPos().x
 					-enp[0].GetComponent<Game_MyCtrl>().GetHoko()*10)/4*(ena[1]+1);
 			eny=enp[0].GetComponent<Game_MyCtrl>().GetPos().y
-					+4-ggg*12
+					+4-squat*12
 					+(enp[1].GetComponent<Game_EnemyCtrl>().GetPos().y
 					-enp[0].GetComponent<Game_MyCtrl>().GetPos().y
-					-4+ggg*12)/4*(ena[1]+1);
+					-4+squat*12)/4*(ena[1]+1);
 		}
 		else
 		{
@@ -336,7 +336,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 
 	void Gk_Attack3()
 	{
-		float ggg=0,hh=0;
+		float squat=0,atan=0;
 		if(ent==0)
 		{
 			enlife=32;
@@ -375,27 +375,27 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 			{
 				if(enp[0].GetComponent<Game_MyCtrl>().GetSquat())
 				{
-					ggg = 1f;
+					squat = 1f;
 				}
 				else
 				{
-					ggg = 0;
+					squat = 0;
 				}
 
-				hh = Mathf.Atan2(
-					enp[0].GetComponent<Game_MyCtrl>().GetPos().y+4-ggg*12-eny,
+				atan = Mathf.Atan2(
+					enp[0].GetComponent<Game_MyCtrl>().GetPos().y+4-squat*12-eny,
 					enp[0].GetComponent<Game_MyCtrl>().GetPos().x+enp[0].GetComponent<Game_MyCtrl>().GetHoko()*10-enx);
 
 				encvx=Mathf.Min(
 					Mathf.Max(
 						enp[0].GetComponent<Game_MyCtrl>().GetPos().x+enp[0].GetComponent<Game_MyCtrl>().GetHoko()*10-enx,
-						Mathf.Cos(hh)*(-18)),
-					Mathf.Cos(hh)*18);
+						Mathf.Cos(atan)*(-18)),
+					Mathf.Cos(atan)*18);
 				encvy=Mathf.Min(
 					Mathf.Max(
-						enp[0].GetComponent<Game_MyCtrl>().GetPos().y+4-ggg*12-eny,
-						Mathf.Sin(hh)*(-18)),
-					Mathf.Sin(hh)*18);
+						enp[0].GetComponent<Game_MyCtrl>().GetPos().y+4-squat*12-eny,
+						Mathf.Sin(atan)*(-18)),
+					Mathf.Sin(atan)*18);
 			}
 			else
 			{
@@ -632,9 +632,9 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 		if(SHB.ret_smashf||encvx==100||ent>=12*5)
 		{
 			soundM.sePlay(25,0.375f*Title_ButtonCtrl.sevol);
-			for(int i1=0;i1<6;i1++)
+			for(int i=0;i<6;i++)
 			{
-				enpEB.EnemyBorn(-1,51,enx+px,eny+py,new GameObject[2],new float[2]	{ena[0],i1});
+				enpEB.EnemyBorn(-1,51,enx+px,eny+py,new GameObject[2],new float[2]	{ena[0],i});
 			}
 			DestroyEnemy(false);
 		}
@@ -759,9 +759,9 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 			}
 			else
 			{
-				for(int i1=0;i1<4;i1++)
+				for(int i=0;i<4;i++)
 				{
-					enpEB.EnemyBorn(-1,53,enx+px,eny+py,new GameObject[2],new float[3]	{ena[0],encvx/100-1,i1});
+					enpEB.EnemyBorn(-1,53,enx+px,eny+py,new GameObject[2],new float[3]	{ena[0],encvx/100-1,i});
 				}
 			}
 			DestroyEnemy(false);
@@ -884,33 +884,33 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 		}
 		else
 		{
-			int enoenn=enp[0].GetComponent<Game_EnemyCtrl>().GetNum();
-			float enoena1=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(1);
-			float enoena2=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(2);
+			int enpn=enp[0].GetComponent<Game_EnemyCtrl>().GetNum();
+			float enpa1=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(1);
+			float enpa2=enp[0].GetComponent<Game_EnemyCtrl>().GetAct(2);
 			Vector3 enpos=enp[0].GetComponent<Game_EnemyCtrl>().GetPos();
 
-			if(enoenn==11)
+			if(enpn==11)
 			{
 				anic=Mathf.Min(ent/2,3-1);
 				enSR.sprite=Chr[anic];
 			}
 
-			if(enoenn==35)
+			if(enpn==35)
 			{
 				enSR.sprite=Chr[0];
-				enSR.flipX=(enoena1==6);
+				enSR.flipX=(enpa1==6);
 			}
 
-			if(enoenn==5)
+			if(enpn==5)
 			{
 				enx=enpos.x+Mathf.Abs(enx-enpos.x)*Mathf.Sign(myMC.GetPos().x-enpos.x);
 			}
 
-			if(((enoenn==11)&&(ent>=6))
-			 ||((enoenn==5)&&(enoena1!=2)&&((enoena1!=3)||(enoena2<18)))
-			 ||((enoenn==30)&&(enoena1!=0)&&((enoena1!=3)||(enoena2<6)))
-			 ||((enoenn==31)&&(enoena1!=0)&&((enoena1!=6)||(enoena2<2)))
-			 ||((enoenn==35)&&(enoena1!=0)&&((enoena1!=5)&&(enoena1!=6)||(enoena2<6))))
+			if(((enpn==11)&&(ent>=6))
+			 ||((enpn==5)&&(enpa1!=2)&&((enpa1!=3)||(enpa2<18)))
+			 ||((enpn==30)&&(enpa1!=0)&&((enpa1!=3)||(enpa2<6)))
+			 ||((enpn==31)&&(enpa1!=0)&&((enpa1!=6)||(enpa2<2)))
+			 ||((enpn==35)&&(enpa1!=0)&&((enpa1!=5)&&(enpa1!=6)||(enpa2<6))))
 			{
 				DestroyEnemy(false);
 			}

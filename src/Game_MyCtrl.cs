@@ -25,7 +25,6 @@ public class Game_MyCtrl : MonoBehaviour {
 	bool mydj;						//ダブルジャンプ可能
 	bool mys;						//しゃがみ中
 	int myladt;						//はしご時間
-	int myladvant;
 
 	bool myjoin;					//参戦中
 	int mylake;						//溶溶
@@ -60,9 +59,9 @@ public class Game_MyCtrl : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		int f0f;
+		int squat;
 
-		f0f = 0;
+		squat = 0;
 
 		if ( Game_WarpJudge.gamef == 0 ) {
 			if ( myh == 1 ) {
@@ -579,45 +578,45 @@ public class Game_MyCtrl : MonoBehaviour {
 								switch ( myatn ) {
 								case 1:
 									if ( mys ) {
-										f0f = 1;
+										squat = 1;
 									} else {
-										f0f = 0;
+										squat = 0;
 									}
 									switch ( myatt - pfshott [ myatn - 1 , 0] ) {
 									case -4:
 										soundM . sePlay ( 21 , 0.375F * Title_ButtonCtrl . sevol );
 										for ( int a = 0 ; a < 3 ; a ++ ) {
-											enpEB . EnemyBorn ( -1 , 46 , ( myx + 6 * ( 0.25F * ( a + 2 ) ) * myh ) , myy + 25 * ( 0.25F * ( a + 2 ) ) - f0f * 12F , new GameObject [ 2 ] , new float [ ]
+											enpEB . EnemyBorn ( -1 , 46 , ( myx + 6 * ( 0.25F * ( a + 2 ) ) * myh ) , myy + 25 * ( 0.25F * ( a + 2 ) ) - squat * 12F , new GameObject [ 2 ] , new float [ ]
 												{ ( myid * 16 + myatid )} );
 										}
 										break;
 									case -3:
 										for ( int a = 0 ; a < 3 ; a ++ ) {
-											enpEB . EnemyBorn ( -1 , 46 , ( myx + 24 * ( 0.25F * ( a + 2 ) ) * myh ) , myy + 23 * ( 0.25F * ( a + 2 ) ) - f0f * 12F , new GameObject [ 2 ] , new float [ ]
+											enpEB . EnemyBorn ( -1 , 46 , ( myx + 24 * ( 0.25F * ( a + 2 ) ) * myh ) , myy + 23 * ( 0.25F * ( a + 2 ) ) - squat * 12F , new GameObject [ 2 ] , new float [ ]
 												{ ( myid * 16 + myatid )} );
 										}
 										break;
 									case -2:
 										for ( int a = 0 ; a < 3 ; a ++ ) {
-											enpEB . EnemyBorn ( -1 , 46 , ( myx + 36 * ( 0.25F * ( a + 2 ) ) * myh ) , myy + 17 * ( 0.25F * ( a + 2 ) ) - f0f * 12F , new GameObject [ 2 ] , new float [ ]
+											enpEB . EnemyBorn ( -1 , 46 , ( myx + 36 * ( 0.25F * ( a + 2 ) ) * myh ) , myy + 17 * ( 0.25F * ( a + 2 ) ) - squat * 12F , new GameObject [ 2 ] , new float [ ]
 												{ ( myid * 16 + myatid )} );
 										}
 										break;
 									case -1:
 										for ( int a = 0 ; a < 3 ; a ++ ) {
-											enpEB . EnemyBorn ( -1 , 46 , ( myx + 42 * ( 0.25F * ( a + 2 ) ) * myh ) , myy + 7 * ( 0.25F * ( a + 2 ) ) - f0f * 12F , new GameObject [ 2 ] , new float [ ]
+											enpEB . EnemyBorn ( -1 , 46 , ( myx + 42 * ( 0.25F * ( a + 2 ) ) * myh ) , myy + 7 * ( 0.25F * ( a + 2 ) ) - squat * 12F , new GameObject [ 2 ] , new float [ ]
 												{ ( myid * 16 + myatid )} );
 										}
 										break;
 									case 0:
 										for ( int a = 0 ; a < 3 ; a ++ ) {
-											enpEB . EnemyBorn ( -1 , 46 , ( myx + 42 * ( 0.25F * ( a + 2 ) ) * myh ) , myy - 7 * ( 0.25F * ( a + 2 ) ) - f0f * 12F , new GameObject [ 2 ] , new float [ ]
+											enpEB . EnemyBorn ( -1 , 46 , ( myx + 42 * ( 0.25F * ( a + 2 ) ) * myh ) , myy - 7 * ( 0.25F * ( a + 2 ) ) - squat * 12F , new GameObject [ 2 ] , new float [ ]
 												{ ( myid * 16 + myatid )} );
 										}
 										break;
 									case 1:
 										for ( int a = 0 ; a < 3 ; a ++ ) {
-											enpEB . EnemyBorn ( -1 , 46 , ( myx + 36 * ( 0.25F * ( a + 2 ) ) * myh ) , myy - 17 * ( 0.25F * ( a + 2 ) ) - f0f * 12F , new GameObject [ 2 ] , new float [ ]
+											enpEB . EnemyBorn ( -1 , 46 , ( myx + 36 * ( 0.25F * ( a + 2 ) ) * myh ) , myy - 17 * ( 0.25F * ( a + 2 ) ) - squat * 12F , new GameObject [ 2 ] , new float [ ]
 												{ ( myid * 16 + myatid )} );
 										}
 										break;
@@ -671,13 +670,13 @@ public class Game_MyCtrl : MonoBehaviour {
 											switch ( myatn ) {
 											case 1:
 												if ( mys ) {
-													f0f = 1;
+													squat = 1;
 												} else {
-													f0f = 0;
+													squat = 0;
 												}
 												soundM . sePlay ( 15 , 0.375F * Title_ButtonCtrl . sevol );
-												enpEB . EnemyBorn ( -1 , 36 , ( myx + 10 * myh ) , myy + 4 - f0f * 12F , new GameObject [ 2 ] , new float [ ]
-													{ ( myid * 16 + myatid ) , myh , f0f} );
+												enpEB . EnemyBorn ( -1 , 36 , ( myx + 10 * myh ) , myy + 4 - squat * 12F , new GameObject [ 2 ] , new float [ ]
+													{ ( myid * 16 + myatid ) , myh , squat} );
 												break;
 											case 2:
 												soundM . sePlay ( 16 , 0.375F * Title_ButtonCtrl . sevol );
@@ -703,23 +702,23 @@ public class Game_MyCtrl : MonoBehaviour {
 											switch ( myatn ) {
 											case 1:
 												if ( mys ) {
-													f0f = 1;
+													squat = 1;
 												} else {
-													f0f = 0;
+													squat = 0;
 												}
 												soundM . sePlay ( 18 , 0.375F * Title_ButtonCtrl . sevol );
-												GameObject a0 = enpEB . EnemyBorn ( -1 , 40 , ( myx + 10 * myh ) , ( myy + 4 - f0f * 12F ) , new GameObject [ ]
+												GameObject gkAttack0 = enpEB . EnemyBorn ( -1 , 40 , ( myx + 10 * myh ) , ( myy + 4 - squat * 12F ) , new GameObject [ ]
 													{ this . gameObject , null} , new float [ ]
 													{ ( myid * 16 + myatid ) , myh , myath} );
 												for ( int a = 0 ; a < 3 ; a ++ ) {
-													enpEB . EnemyBorn ( -1 , 41 , ( myx + 10 * myh ) , ( myy + 4 - f0f * 12F ) , new GameObject [ ]
-														{ this . gameObject , a0} , new float [ ]
+													enpEB . EnemyBorn ( -1 , 41 , ( myx + 10 * myh ) , ( myy + 4 - squat * 12F ) , new GameObject [ ]
+														{ this . gameObject , gkAttack0} , new float [ ]
 														{ ( myid * 16 + myatid ) , a} );
 												}
 												break;
 											case 2:
 												soundM . sePlay ( 19 , 0.375F * Title_ButtonCtrl . sevol );
-												GameObject a1 = enpEB . EnemyBorn ( -1 , 42 , ( myx ) , ( myy - 4 ) , new GameObject [ ]
+												enpEB . EnemyBorn ( -1 , 42 , ( myx ) , ( myy - 4 ) , new GameObject [ ]
 													{ this . gameObject , null} , new float [ ]
 													{ ( myid * 16 + myatid ) , myh} );
 												break;
@@ -733,12 +732,12 @@ public class Game_MyCtrl : MonoBehaviour {
 											case 4:
 												soundM . sePlay ( 18 , 0.375F * Title_ButtonCtrl . sevol );
 												soundM . sePlay ( 20 , 0.375F * Title_ButtonCtrl . sevol );
-												GameObject a2 = enpEB . EnemyBorn ( -1 , 44 , ( myx + 10 * myh ) , myy + 4 , new GameObject [ ]
+												GameObject gkAttack3 = enpEB . EnemyBorn ( -1 , 44 , ( myx + 10 * myh ) , myy + 4 , new GameObject [ ]
 													{ this . gameObject , null} , new float [ ]
 													{ ( myid * 16 + myatid ) , myh , myath} );
 												for ( int a = 0 ; a < 3 ; a ++ ) {
 													enpEB . EnemyBorn ( -1 , 41 , ( myx + 10 * myh ) , myy + 4 , new GameObject [ ]
-														{ this . gameObject , a2} , new float [ ]
+														{ this . gameObject , gkAttack3} , new float [ ]
 														{ ( myid * 16 + myatid ) , a} );
 												}
 												break;
@@ -755,13 +754,13 @@ public class Game_MyCtrl : MonoBehaviour {
 											switch ( myatn ) {
 											case 1:
 												if ( mys ) {
-													f0f = 1;
+													squat = 1;
 												} else {
-													f0f = 0;
+													squat = 0;
 												}
 												soundM . sePlay ( 18 , 0.375F * Title_ButtonCtrl . sevol );
-												enpEB . EnemyBorn ( -1 , 50 , ( myx + 10 * myh ) , myy + 4 - f0f * 12F , new GameObject [ 2 ] , new float [ ]
-													{ ( myid * 16 + myatid ) , myh , f0f} );
+												enpEB . EnemyBorn ( -1 , 50 , ( myx + 10 * myh ) , myy + 4 - squat * 12F , new GameObject [ 2 ] , new float [ ]
+													{ ( myid * 16 + myatid ) , myh , squat} );
 												break;
 											case 2:
 												soundM . sePlay ( 18 , 0.375F * Title_ButtonCtrl . sevol );
@@ -2374,47 +2373,47 @@ public class Game_MyCtrl : MonoBehaviour {
 		int i;
 		bgWJ . ChangeMyChr(myid);
 		if ( b_Chr . Count == 0 ) {
-			Sprite [ ] all_imgs_chrs = Resources . LoadAll < Sprite > ( "Images/gchara/" );
-			Sprite [ ] img_pls = new Sprite [ 66 ];
+			Sprite [ ] gcharaChr = Resources . LoadAll < Sprite > ( "Images/gchara/" );
+			Sprite [ ] plChr = new Sprite [ 66 ];
 			for ( i = 0 ; i < 66 ; i ++ ) {
-				img_pls [ i ] = Array . Find < Sprite > ( all_imgs_chrs , sprite => sprite . name . Equals ( "pl00_" + i . ToString ( ) ) );
+				plChr [ i ] = Array . Find < Sprite > ( gcharaChr , sprite => sprite . name . Equals ( "pl00_" + i . ToString ( ) ) );
 			}
-			b_Chr . Add ( img_pls );
-			img_pls = new Sprite [ 77 ];
+			b_Chr . Add ( plChr );
+			plChr = new Sprite [ 77 ];
 			for ( i = 0 ; i < 77 ; i ++ ) {
-				img_pls [ i ] = Array . Find < Sprite > ( all_imgs_chrs , sprite => sprite . name . Equals ( "pl01_" + i . ToString ( ) ) );
+				plChr [ i ] = Array . Find < Sprite > ( gcharaChr , sprite => sprite . name . Equals ( "pl01_" + i . ToString ( ) ) );
 			}
-			b_Chr . Add ( img_pls );
-			img_pls = new Sprite [ 71 ];
+			b_Chr . Add ( plChr );
+			plChr = new Sprite [ 71 ];
 			for ( i = 0 ; i < 71 ; i ++ ) {
-				img_pls [ i ] = Array . Find < Sprite > ( all_imgs_chrs , sprite => sprite . name . Equals ( "pl02_" + i . ToString ( ) ) );
+				plChr [ i ] = Array . Find < Sprite > ( gcharaChr , sprite => sprite . name . Equals ( "pl02_" + i . ToString ( ) ) );
 			}
-			b_Chr . Add ( img_pls );
-			img_pls = new Sprite [ 65 ];
+			b_Chr . Add ( plChr );
+			plChr = new Sprite [ 65 ];
 			for ( i = 0 ; i < 65 ; i ++ ) {
-				img_pls [ i ] = Array . Find < Sprite > ( all_imgs_chrs , sprite => sprite . name . Equals ( "pl03_" + i . ToString ( ) ) );
+				plChr [ i ] = Array . Find < Sprite > ( gcharaChr , sprite => sprite . name . Equals ( "pl03_" + i . ToString ( ) ) );
 			}
-			b_Chr . Add ( img_pls );
-			img_pls = new Sprite [ 66 ];
+			b_Chr . Add ( plChr );
+			plChr = new Sprite [ 66 ];
 			for ( i = 0 ; i < 66 ; i ++ ) {
-				img_pls [ i ] = Array . Find < Sprite > ( all_imgs_chrs , sprite => sprite . name . Equals ( "pl04_" + i . ToString ( ) ) );
+				plChr [ i ] = Array . Find < Sprite > ( gcharaChr , sprite => sprite . name . Equals ( "pl04_" + i . ToString ( ) ) );
 			}
-			b_Chr . Add ( img_pls );
-			img_pls = new Sprite [ 77 ];
+			b_Chr . Add ( plChr );
+			plChr = new Sprite [ 77 ];
 			for ( i = 0 ; i < 77 ; i ++ ) {
-				img_pls [ i ] = Array . Find < Sprite > ( all_imgs_chrs , sprite => sprite . name . Equals ( "pl05_" + i . ToString ( ) ) );
+				plChr [ i ] = Array . Find < Sprite > ( gcharaChr , sprite => sprite . name . Equals ( "pl05_" + i . ToString ( ) ) );
 			}
-			b_Chr . Add ( img_pls );
-			img_pls = new Sprite [ 71 ];
+			b_Chr . Add ( plChr );
+			plChr = new Sprite [ 71 ];
 			for ( i = 0 ; i < 71 ; i ++ ) {
-				img_pls [ i ] = Array . Find < Sprite > ( all_imgs_chrs , sprite => sprite . name . Equals ( "pl06_" + i . ToString ( ) ) );
+				plChr [ i ] = Array . Find < Sprite > ( gcharaChr , sprite => sprite . name . Equals ( "pl06_" + i . ToString ( ) ) );
 			}
-			b_Chr . Add ( img_pls );
-			img_pls = new Sprite [ 65 ];
+			b_Chr . Add ( plChr );
+			plChr = new Sprite [ 65 ];
 			for ( i = 0 ; i < 65 ; i ++ ) {
-				img_pls [ i ] = Array . Find < Sprite > ( all_imgs_chrs , sprite => sprite . name . Equals ( "pl07_" + i . ToString ( ) ) );
+				plChr [ i ] = Array . Find < Sprite > ( gcharaChr , sprite => sprite . name . Equals ( "pl07_" + i . ToString ( ) ) );
 			}
-			b_Chr . Add ( img_pls );
+			b_Chr . Add ( plChr );
 		}
 
 
