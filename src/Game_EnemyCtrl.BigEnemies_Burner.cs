@@ -58,14 +58,14 @@ private void Mothler(){
 			}
 		}else{
 			if (anit[1] < 6){
-				anic = (int)(anit[1]/3)+1;
+				anic = (anit[1]/3)+1;
 			}else{
 				anic = (int)((11 - anit[1])/3)+2;
 			}
 		}
 		enSR.sprite = Chr[anic%100];
-		enSR.flipX = (int)(anic/100)%2 == 1;
-		enSR.flipY = (int)(anic/200)%2 == 1;
+		enSR.flipX = (anic/100)%2 == 1;
+		enSR.flipY = (anic/200)%2 == 1;
 		enSR.flipX = enSR.flipX ^ encvx < 0;
 		}
 	if (!endie){
@@ -141,8 +141,8 @@ private void Collins(){
 				break;
 			}
 		enSR.sprite = Chr[anic%100];
-		enSR.flipX = (int)(anic/100)%2 == 1;
-		enSR.flipY = (int)(anic/200)%2 == 1;
+		enSR.flipX = (anic/100)%2 == 1;
+		enSR.flipY = (anic/200)%2 == 1;
 		}
 	if (!endie){
 		switch ((int)(ena[1])){
@@ -280,8 +280,8 @@ private void TaruA(){
 				break;
 			}
 		enSR.sprite = Chr[anic%100];
-		enSR.flipX = (int)(anic/100)%2 == 1;
-		enSR.flipY = (int)(anic/200)%2 == 1;
+		enSR.flipX = (anic/100)%2 == 1;
+		enSR.flipY = (anic/200)%2 == 1;
 		enSR.flipX = enSR.flipX ^ Mathf.Sign(myMC.GetPos().x -enx) == -1;
 		}
 	if (!endie){
@@ -299,9 +299,9 @@ private void TaruA(){
 			case 1:
 				if (ena[2] == 66){
 					soundM.sePlay(15, 0.375f * Title_ButtonCtrl.sevol);
-					enpEB.EnemyBorn(-1, 57, enx + 10*Mathf.Sign(myMC.GetPos().x -enx),eny+2, new GameObject[2], new float[]{2,(-Mathf.Sign(myMC.GetPos().x -enx)+1)*12,Mathf.Floor((float)(Game_WarpJudge.level/2)) * 1f + 4.25f});
+					enpEB.EnemyBorn(-1, 57, enx + 10*Mathf.Sign(myMC.GetPos().x -enx),eny+2, new GameObject[2], new float[]{2,(-Mathf.Sign(myMC.GetPos().x -enx)+1)*12,Mathf.Floor(Game_WarpJudge.level/2) * 1f + 4.25f});
 					if (Game_WarpJudge.level >= 2) {
-						enpEB.EnemyBorn(-1, 57, enx + 10*Mathf.Sign(myMC.GetPos().x -enx),eny+2, new GameObject[2], new float[]{2,(-Mathf.Sign(myMC.GetPos().x -enx)+1)*12,Mathf.Floor((float)(Game_WarpJudge.level/2)) * 1f + 2.125f});
+						enpEB.EnemyBorn(-1, 57, enx + 10*Mathf.Sign(myMC.GetPos().x -enx),eny+2, new GameObject[2], new float[]{2,(-Mathf.Sign(myMC.GetPos().x -enx)+1)*12,Mathf.Floor(Game_WarpJudge.level/2) * 1f + 2.125f});
 						}
 					}
 				if (ena[2] == 0 || (Game_WarpJudge.level >= 2 && ena[2] == 20)){
@@ -366,8 +366,8 @@ private void Fujisan(){
 			anic = 1;
 			}
 		enSR.sprite = Chr[anic%100];
-		enSR.flipX = (int)(anic/100)%2 == 1;
-		enSR.flipY = (int)(anic/200)%2 == 1;
+		enSR.flipX = (anic/100)%2 == 1;
+		enSR.flipY = (anic/200)%2 == 1;
 		}
 	if (!endie){
 		ena[2] = ena[2] - 1;
@@ -470,8 +470,8 @@ private void Chinpoppo(){
 				break;
 			}
 		enSR.sprite = Chr[anic%100];
-		enSR.flipX = (int)(anic/100)%2 == 1;
-		enSR.flipY = (int)(anic/200)%2 == 1;
+		enSR.flipX = (anic/100)%2 == 1;
+		enSR.flipY = (anic/200)%2 == 1;
 		}
 	if (!endie){
 		switch ((int)(ena[1])){
@@ -569,10 +569,10 @@ private void Hossyu(){
 	envy = 0;
 	if (!endie){
 		anit[0] = (anit[0]+1)%12;
-		anic = (int)(anit[0]/6);
+		anic = (anit[0]/6);
 		enSR.sprite = Chr[anic%100];
-		enSR.flipX = (int)(anic/100)%2 == 1;
-		enSR.flipY = (int)(anic/200)%2 == 1;
+		enSR.flipX = (anic/100)%2 == 1;
+		enSR.flipY = (anic/200)%2 == 1;
 		}
 	if (!endie){
 		ena[2] = ena[2] - 1;
@@ -658,7 +658,7 @@ private void Kawaisosu(){
 						}
 				}else{
 					if (anit[1] < 6){
-						anic = (int)(anit[1]/3)+1;
+						anic = (anit[1]/3)+1;
 					}else{
 						anic = (int)((11 - anit[1])/3)+2;
 						}
@@ -685,8 +685,8 @@ private void Kawaisosu(){
 				break;
 			}
 		enSR.sprite = Chr[anic%100];
-		enSR.flipX = (int)(anic/100)%2 == 1;
-		enSR.flipY = (int)(anic/200)%2 == 1;
+		enSR.flipX = (anic/100)%2 == 1;
+		enSR.flipY = (anic/200)%2 == 1;
 		switch ((int)(ena[1])){
 			case 0:
 				enSR.flipX = enSR.flipX ^ encvx < 0;
@@ -717,11 +717,11 @@ private void Kawaisosu(){
 			case 1:
 				if (ena[2] == 56){
 					soundM.sePlay(41, 0.375f * Title_ButtonCtrl.sevol);
-					m = Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y-2-eny, myMC.GetPos().x-enx) / 3.1415927f * 24);
+					m = Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y-2-eny, myMC.GetPos().x-enx) / Mathf.PI * 24);
 					if (m < 0){
 						m += 48;
 						}
-					enpEB.EnemyBorn(-1, 57, enx + 10*Mathf.Sign(myMC.GetPos().x -enx),eny, new GameObject[2], new float[]{3,m,Mathf.Floor((float)(Game_WarpJudge.level/2)) * 0.75f + 3});
+					enpEB.EnemyBorn(-1, 57, enx + 10*Mathf.Sign(myMC.GetPos().x -enx),eny, new GameObject[2], new float[]{3,m,Mathf.Floor(Game_WarpJudge.level/2) * 0.75f + 3});
 				}else if (ena[2] == 0 || (Game_WarpJudge.level >= 2 && ena[2] == 15)){
 					ena[1] = 0;
 					switch (Game_WarpJudge.level) {

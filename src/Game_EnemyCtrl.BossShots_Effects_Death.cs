@@ -7,8 +7,8 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 		if(this.ent == 0)
 		{
 			enlife = 1;
-			encvx = Mathf.Cos(ena[0] / 24.0f * 3.1415926535897931f) * ena[1];
-			encvy = Mathf.Sin(ena[0] / 24.0f * 3.1415926535897931f) * ena[1];
+			encvx = Mathf.Cos(ena[0] / 24.0f * Mathf.PI) * ena[1];
+			encvy = Mathf.Sin(ena[0] / 24.0f * Mathf.PI) * ena[1];
 		}
 		envx = 0.0f;
 		envy = 0.0f;
@@ -63,9 +63,9 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 			{
 				if(enp[0] != null)
 				{
-					ena[0] = Mathf.Round(Mathf.Atan2(enp[0].GetComponent<Game_MyCtrl>().GetPos().y - eny, enp[0].GetComponent<Game_MyCtrl>().GetPos().x - enx) / 3.1415926535897931f * 24.0f);
-					encvx = Mathf.Cos(ena[0] / 24.0f * 3.1415926535897931f) * ena[1];
-					encvy = Mathf.Sin(ena[0] / 24.0f * 3.1415926535897931f) * ena[1];
+					ena[0] = Mathf.Round(Mathf.Atan2(enp[0].GetComponent<Game_MyCtrl>().GetPos().y - eny, enp[0].GetComponent<Game_MyCtrl>().GetPos().x - enx) / Mathf.PI * 24.0f);
+					encvx = Mathf.Cos(ena[0] / 24.0f * Mathf.PI) * ena[1];
+					encvy = Mathf.Sin(ena[0] / 24.0f * Mathf.PI) * ena[1];
 				}
 				else if(this.ent % 5 == 0)
 				{
@@ -208,8 +208,8 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 		if(this.ent == 0)
 		{
 			enlife = 1;
-			encvx = Mathf.Cos(ena[0] / 24.0f * 3.1415926535897931f) * ena[1];
-			encvy = Mathf.Sin(ena[0] / 24.0f * 3.1415926535897931f) * ena[1];
+			encvx = Mathf.Cos(ena[0] / 24.0f * Mathf.PI) * ena[1];
+			encvy = Mathf.Sin(ena[0] / 24.0f * Mathf.PI) * ena[1];
 			this.enSR.flipX = false;
 			this.enSR.flipY = false;
 		}
@@ -332,8 +332,8 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 	{
 		if(this.ent == 0)
 		{
-			encvx = Mathf.Cos(ena[0] / 24.0f * 3.1415926535897931f) * ena[1];
-			encvy = Mathf.Sin(ena[0] / 24.0f * 3.1415926535897931f) * ena[1];
+			encvx = Mathf.Cos(ena[0] / 24.0f * Mathf.PI) * ena[1];
+			encvy = Mathf.Sin(ena[0] / 24.0f * Mathf.PI) * ena[1];
 		}
 		if(this.ent == 6)
 		{

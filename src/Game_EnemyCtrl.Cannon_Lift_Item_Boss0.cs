@@ -108,8 +108,8 @@ public partial class Game_EnemyCtrl : MonoBehaviour
                     break;
                 case 11:
                 case 17:
-                    enx = ena[1] + Mathf.Cos(3.1415927f) * 64f;
-                    eny = ena[2] + Mathf.Sin(3.1415927f) * 64f;
+                    enx = ena[1] + Mathf.Cos(Mathf.PI) * 64f;
+                    eny = ena[2] + Mathf.Sin(Mathf.PI) * 64f;
                     break;
                 case 12:
                 case 16:
@@ -141,7 +141,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
         enSR.sprite = Chr[anic];
 
         // Movement.
-        s = (float)ent;
+        s = ent;
         if (ena[0] >= 25f)
         {
             switch (Game_WarpJudge.level)
@@ -239,40 +239,40 @@ public partial class Game_EnemyCtrl : MonoBehaviour
                 }
                 break;
             case 8:
-                v = new Vector2(ena[1] + Mathf.Cos(s * 0.017453292f) * 64f, ena[2] + Mathf.Sin(s * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos(s * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin(s * Mathf.Deg2Rad) * 64f);
                 break;
             case 9:
-                v = new Vector2(ena[1] + Mathf.Cos((s + 90f) * 0.017453292f) * 64f, ena[2] + Mathf.Sin((s + 90f) * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos((s + 90f) * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin((s + 90f) * Mathf.Deg2Rad) * 64f);
                 break;
             case 10:
-                v = new Vector2(ena[1] + Mathf.Cos((s + 120f) * 0.017453292f) * 64f, ena[2] + Mathf.Sin((s + 120f) * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos((s + 120f) * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin((s + 120f) * Mathf.Deg2Rad) * 64f);
                 break;
             case 11:
-                v = new Vector2(ena[1] + Mathf.Cos((s + 180f) * 0.017453292f) * 64f, ena[2] + Mathf.Sin((s + 180f) * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos((s + 180f) * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin((s + 180f) * Mathf.Deg2Rad) * 64f);
                 break;
             case 12:
-                v = new Vector2(ena[1] + Mathf.Cos((s + 240f) * 0.017453292f) * 64f, ena[2] + Mathf.Sin((s + 240f) * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos((s + 240f) * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin((s + 240f) * Mathf.Deg2Rad) * 64f);
                 break;
             case 13:
-                v = new Vector2(ena[1] + Mathf.Cos((s + 270f) * 0.017453292f) * 64f, ena[2] + Mathf.Sin((s + 270f) * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos((s + 270f) * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin((s + 270f) * Mathf.Deg2Rad) * 64f);
                 break;
             case 14:
-                v = new Vector2(ena[1] + Mathf.Cos(-s * 0.017453292f) * 64f, ena[2] + Mathf.Sin(-s * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos(-s * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin(-s * Mathf.Deg2Rad) * 64f);
                 break;
             case 15:
-                v = new Vector2(ena[1] + Mathf.Cos(-(s + 90f) * 0.017453292f) * 64f, ena[2] + Mathf.Sin(-(s + 90f) * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos(-(s + 90f) * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin(-(s + 90f) * Mathf.Deg2Rad) * 64f);
                 break;
             case 16:
-                v = new Vector2(ena[1] + Mathf.Cos(-(s + 120f) * 0.017453292f) * 64f, ena[2] + Mathf.Sin(-(s + 120f) * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos(-(s + 120f) * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin(-(s + 120f) * Mathf.Deg2Rad) * 64f);
                 break;
             case 17:
-                v = new Vector2(ena[1] + Mathf.Cos(-(s + 180f) * 0.017453292f) * 64f, ena[2] + Mathf.Sin(-(s + 180f) * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos(-(s + 180f) * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin(-(s + 180f) * Mathf.Deg2Rad) * 64f);
                 break;
             case 18:
-                v = new Vector2(ena[1] + Mathf.Cos(-(s + 240f) * 0.017453292f) * 64f, ena[2] + Mathf.Sin(-(s + 240f) * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos(-(s + 240f) * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin(-(s + 240f) * Mathf.Deg2Rad) * 64f);
                 break;
             case 19:
-                v = new Vector2(ena[1] + Mathf.Cos(-(s + 270f) * 0.017453292f) * 64f, ena[2] + Mathf.Sin(-(s + 270f) * 0.017453292f) * 64f);
+                v = new Vector2(ena[1] + Mathf.Cos(-(s + 270f) * Mathf.Deg2Rad) * 64f, ena[2] + Mathf.Sin(-(s + 270f) * Mathf.Deg2Rad) * 64f);
                 break;
             case 20:
                 if (ena[0] < 25f)
@@ -736,7 +736,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
                     {
                         soundM.sePlay(15, 0.375f * Title_ButtonCtrl.sevol);
 
-                        r = Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y - 2f - eny, myMC.GetPos().x - enx) / 3.1415927f * 24f);
+                        r = Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y - 2f - eny, myMC.GetPos().x - enx) / Mathf.PI * 24f);
                         if (r < 0)
                         {
                             r += 48;

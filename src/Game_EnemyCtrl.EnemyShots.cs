@@ -9,7 +9,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 			enlife=1;
 			encvx=Mathf.Cos(ena[0]/24f*Mathf.PI)*ena[1];
 			encvy=Mathf.Sin(ena[0]/24f*Mathf.PI)*ena[1];
-			switch((int)anit[1]){
+			switch(anit[1]){
 			case 2:
 				switch(((int)ena[0]+50)/3%16){
 				case 0:
@@ -154,7 +154,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 		envy=0f;
 		//アニメーション
 		if(!endie){
-			switch((int)anit[1]){
+			switch(anit[1]){
 			case 1:
 			case 7:
 			case 8:
@@ -170,7 +170,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 				break;
 			case 10:
 				anit[0]=(anit[0]+1)%16;
-				switch((int)anit[0]/4){
+				switch(anit[0]/4){
 				case 0:
 					enSR.flipX=(ena[1]==-1f);
 					enSR.flipY=false;
@@ -225,7 +225,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 		}
 		//移動
 		if(!endie){
-			if((int)anit[1]==4&&ent<5){
+			if(anit[1]==4&&ent<5){
 				envx+=encvx;
 				envy+=encvy;
 				enx+=envx;
@@ -245,7 +245,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 				}
 				if(encvx==100f){
 					//当たり消滅
-					switch((int)anit[1]){
+					switch(anit[1]){
 					case 3:
 						int cv=Mathf.RoundToInt(Mathf.Atan2(myMC.GetPos().y-2f-eny,myMC.GetPos().x-enx)/Mathf.PI*24);
 						if(cv<0){cv+=48;}
@@ -307,7 +307,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 			enlife=1;
 			encvx=ena[0];
 			encvy=(ena[1]+0.5f)*0.25f;
-			switch((int)anit[1]){
+			switch(anit[1]){
 			default:
 				enSR.sprite=Chr[0];
 				enSR.flipX=false;
@@ -319,7 +319,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 		envy=0f;
 		//アニメーション
 		if(!endie){
-			if((int)anit[1]==0){
+			if(anit[1]==0){
 				anit[0]=(anit[0]+1)%12;
 				if(anit[0]<6){
 					anic=anit[0]/3;
@@ -336,7 +336,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 				//移動
 				encvy-=0.25f;
 				if(encvy<-4.5f){encvy=-4.5f;}
-				if((int)anit[1]==1){
+				if(anit[1]==1){
 					//影響なし
 					envx+=encvx;
 					envy+=encvy;
@@ -359,7 +359,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 			}
 			if(encvy==0f||encvx==100f){
 				//当たり消滅
-				switch((int)anit[1]){
+				switch(anit[1]){
 				case 0:
 					soundM.sePlay(25,0.375f*Title_ButtonCtrl.sevol);
 					soundM.sePlay(42,0.375f*Title_ButtonCtrl.sevol);

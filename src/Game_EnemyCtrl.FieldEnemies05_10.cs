@@ -372,7 +372,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 						,this.enx+14f*Mathf.Sign(this.myMC.GetPos().x-this.enx)
 						,this.eny+8f
 						,new GameObject[2] {null,null}
-						,new float[3] {0f,(-Mathf.Sign(this.myMC.GetPos().x-this.enx)+1f)*12f,Mathf.Floor((float)(Game_WarpJudge.level/2))*1f+4.25f}
+						,new float[3] {0f,(-Mathf.Sign(this.myMC.GetPos().x-this.enx)+1f)*12f,Mathf.Floor(Game_WarpJudge.level/2)*1f+4.25f}
 						);
 					} else {
 						enpEB.EnemyBorn(
@@ -381,7 +381,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 						,this.enx+14f*Mathf.Sign(this.myMC.GetPos().x-this.enx)
 						,this.eny+0
 						,new GameObject[2] {null,null}
-						,new float[3] {0f,(-Mathf.Sign(this.myMC.GetPos().x-this.enx)+1f)*12f,Mathf.Floor((float)(Game_WarpJudge.level/2))*1f+4.25f}
+						,new float[3] {0f,(-Mathf.Sign(this.myMC.GetPos().x-this.enx)+1f)*12f,Mathf.Floor(Game_WarpJudge.level/2)*1f+4.25f}
 						);
 					}
 				}
@@ -403,7 +403,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 						,this.enx+14f*Mathf.Sign(this.myMC.GetPos().x-this.enx)
 						,this.eny+8f
 						,new GameObject[2] {null,null}
-						,new float[3] {0f,(-Mathf.Sign(this.myMC.GetPos().x-this.enx)+1f)*12f,Mathf.Floor((float)(Game_WarpJudge.level/2))*1f+4.25f}
+						,new float[3] {0f,(-Mathf.Sign(this.myMC.GetPos().x-this.enx)+1f)*12f,Mathf.Floor(Game_WarpJudge.level/2)*1f+4.25f}
 						);
 					} else {
 						enpEB.EnemyBorn(
@@ -412,7 +412,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 						,this.enx+14f*Mathf.Sign(this.myMC.GetPos().x-this.enx)
 						,this.eny+0
 						,new GameObject[2] {null,null}
-						,new float[3] {0f,(-Mathf.Sign(this.myMC.GetPos().x-this.enx)+1f)*12f,Mathf.Floor((float)(Game_WarpJudge.level/2))*1f+4.25f}
+						,new float[3] {0f,(-Mathf.Sign(this.myMC.GetPos().x-this.enx)+1f)*12f,Mathf.Floor(Game_WarpJudge.level/2)*1f+4.25f}
 						);
 					}
 				}
@@ -552,7 +552,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 						,this.enx+10f*Mathf.Sign(this.myMC.GetPos().x-this.enx)
 						,this.eny+4f
 						,new GameObject[2] {null,null}
-						,new float[3] {1f,(-Mathf.Sign(this.myMC.GetPos().x-this.enx)+1f)*12f,Mathf.Floor((float)(Game_WarpJudge.level/2))*1f+4.25f}
+						,new float[3] {1f,(-Mathf.Sign(this.myMC.GetPos().x-this.enx)+1f)*12f,Mathf.Floor(Game_WarpJudge.level/2)*1f+4.25f}
 					);
 				} else if(this.ena[2]==0f) {
 					this.ena[1]=1f;

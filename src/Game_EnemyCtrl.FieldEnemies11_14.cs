@@ -730,13 +730,13 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 			switch ((int)ena[0]) {
 				case 0:
 				case 1:
-				enx = ena[1] + Mathf.Cos(90 * 0.0174532925f) * 32.0f;
-				eny = ena[2] + Mathf.Sin(90 * 0.0174532925f) * 32.0f;
+				enx = ena[1] + Mathf.Cos(90 * Mathf.Deg2Rad) * 32.0f;
+				eny = ena[2] + Mathf.Sin(90 * Mathf.Deg2Rad) * 32.0f;
 				break;
 				case 2:
 				case 3:
-				enx = ena[1] + Mathf.Cos(270 * 0.0174532925f) * 32.0f;
-				eny = ena[2] + Mathf.Sin(270 * 0.0174532925f) * 32.0f;
+				enx = ena[1] + Mathf.Cos(270 * Mathf.Deg2Rad) * 32.0f;
+				eny = ena[2] + Mathf.Sin(270 * Mathf.Deg2Rad) * 32.0f;
 				break;
 			}
 
@@ -778,20 +778,20 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 		if (!endie) {
 			switch ((int)ena[0]) {
 				case 0:
-					VecPo = new Vector2(ena[1] + Mathf.Cos((entu + 90) * 0.0174532925f) * 32.0f,
-						ena[2] + Mathf.Sin((entu + 90) * 0.0174532925f) * 32.0f);
+					VecPo = new Vector2(ena[1] + Mathf.Cos((entu + 90) * Mathf.Deg2Rad) * 32.0f,
+						ena[2] + Mathf.Sin((entu + 90) * Mathf.Deg2Rad) * 32.0f);
 					break;
 				case 1:
-					VecPo = new Vector2(ena[1] + Mathf.Cos(-(entu + 270) * 0.0174532925f) * 32.0f,
-						ena[2] + Mathf.Sin(-(entu + 270) * 0.0174532925f) * 32.0f);
+					VecPo = new Vector2(ena[1] + Mathf.Cos(-(entu + 270) * Mathf.Deg2Rad) * 32.0f,
+						ena[2] + Mathf.Sin(-(entu + 270) * Mathf.Deg2Rad) * 32.0f);
 					break;
 				case 2:
-					VecPo = new Vector2(ena[1] + Mathf.Cos((entu + 270) * 0.0174532925f) * 32.0f,
-						ena[2] + Mathf.Sin((entu + 270) * 0.0174532925f) * 32.0f);
+					VecPo = new Vector2(ena[1] + Mathf.Cos((entu + 270) * Mathf.Deg2Rad) * 32.0f,
+						ena[2] + Mathf.Sin((entu + 270) * Mathf.Deg2Rad) * 32.0f);
 					break;
 				case 3:
-					VecPo = new Vector2(ena[1] + Mathf.Cos(-(entu + 90) * 0.0174532925f) * 32.0f,
-						ena[2] + Mathf.Sin(-(entu + 90) * 0.0174532925f) * 32.0f);
+					VecPo = new Vector2(ena[1] + Mathf.Cos(-(entu + 90) * Mathf.Deg2Rad) * 32.0f,
+						ena[2] + Mathf.Sin(-(entu + 90) * Mathf.Deg2Rad) * 32.0f);
 					break;
 			}
 

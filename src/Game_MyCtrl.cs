@@ -94,17 +94,17 @@ public class Game_MyCtrl : MonoBehaviour {
 							/* 死んだら座標移動 */
 							switch ( mydie ) {
 							case 1:
-								mycvx = ( ( float ) -myh ) * 2.0F;
+								mycvx = -myh * 2.0F;
 								mycvy = 6;
 								mySR.color = new Color ( 1 , 1 , 1 , 1 );
 								break;
 							case 2:
-								mycvx = ( ( float ) -myh ) * 1F / 128F;
+								mycvx = -myh * 1F / 128F;
 								mycvy = -1;
 								mySR.color = new Color ( 1 , 1 , 1 , 1 );
 								break;
 							case 3:
-								mycvx = ( ( float ) -myh ) * 1F / 128F;
+								mycvx = -myh * 1F / 128F;
 								mycvy = 0;
 								mySR.color = new Color ( 1 , 1 , 1 , 0 );
 								break;
