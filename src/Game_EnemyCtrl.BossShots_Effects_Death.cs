@@ -391,7 +391,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 		{
 			enpEB.EnemyBorn(-1, 70, enx, eny, new GameObject[2], new float[3]);
 			Game_StageInit.fld[(int)ena[2] * Game_StageInit.fldw + (int)ena[1]] = 152;
-			Game_StageInit.fldhit[(int)ena[2] * Game_StageInit.fldw + (int)ena[1]] = 14;
+			Game_StageInit.fldhit[(int)ena[2] * Game_StageInit.fldw + (int)ena[1]] = Game_SpHitBG.HIT_WALL;
 			mainBGP.SetChip((int)ena[1], (int)ena[2], 152, 1, 1, 1);
 			DestroyEnemy(false);
 			return;
@@ -520,11 +520,11 @@ public partial class Game_EnemyCtrl : MonoBehaviour
 				for(int i = 1; i < 6; i++)
 				{
 					Game_StageInit.fld[Game_StageInit.fldw * 1 + i] = 159;
-					Game_StageInit.fldhit[Game_StageInit.fldw * 1 + i] = 14;
+					Game_StageInit.fldhit[Game_StageInit.fldw * 1 + i] = Game_SpHitBG.HIT_WALL;
 					mainBGP.SetChip(i, 1, 159, 1, 1, 1);
 					enpEB.EnemyBorn(-1, 70, i * 16 + 8, 24, new GameObject[2], new float[3]);
 					Game_StageInit.fld[Game_StageInit.fldw * 1 + Game_StageInit.fldw - 1 - i] = 159;
-					Game_StageInit.fldhit[Game_StageInit.fldw * 1 + Game_StageInit.fldw - 1 - i] = 14;
+					Game_StageInit.fldhit[Game_StageInit.fldw * 1 + Game_StageInit.fldw - 1 - i] = Game_SpHitBG.HIT_WALL;
 					mainBGP.SetChip(Game_StageInit.fldw - 1 - i, 1, 159, 1, 1, 1);
 					enpEB.EnemyBorn(-1, 70, (Game_StageInit.fldw - 1 - i) * 16 + 8, 24, new GameObject[2], new float[3]);
 				}

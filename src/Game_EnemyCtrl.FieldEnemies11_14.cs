@@ -721,7 +721,7 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 
 	void SaitamaS() {
                     
-		Vector2 VecPo = new Vector2(enx, eny);
+		Vector2 apos = new Vector2(enx, eny);
 
 		if (ent == 0) {
 			ena[1] = enx;
@@ -778,29 +778,29 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 		if (!endie) {
 			switch ((int)ena[0]) {
 				case 0:
-					VecPo = new Vector2(ena[1] + Mathf.Cos((entu + 90) * Mathf.Deg2Rad) * 32.0f,
+					apos = new Vector2(ena[1] + Mathf.Cos((entu + 90) * Mathf.Deg2Rad) * 32.0f,
 						ena[2] + Mathf.Sin((entu + 90) * Mathf.Deg2Rad) * 32.0f);
 					break;
 				case 1:
-					VecPo = new Vector2(ena[1] + Mathf.Cos(-(entu + 270) * Mathf.Deg2Rad) * 32.0f,
+					apos = new Vector2(ena[1] + Mathf.Cos(-(entu + 270) * Mathf.Deg2Rad) * 32.0f,
 						ena[2] + Mathf.Sin(-(entu + 270) * Mathf.Deg2Rad) * 32.0f);
 					break;
 				case 2:
-					VecPo = new Vector2(ena[1] + Mathf.Cos((entu + 270) * Mathf.Deg2Rad) * 32.0f,
+					apos = new Vector2(ena[1] + Mathf.Cos((entu + 270) * Mathf.Deg2Rad) * 32.0f,
 						ena[2] + Mathf.Sin((entu + 270) * Mathf.Deg2Rad) * 32.0f);
 					break;
 				case 3:
-					VecPo = new Vector2(ena[1] + Mathf.Cos(-(entu + 90) * Mathf.Deg2Rad) * 32.0f,
+					apos = new Vector2(ena[1] + Mathf.Cos(-(entu + 90) * Mathf.Deg2Rad) * 32.0f,
 						ena[2] + Mathf.Sin(-(entu + 90) * Mathf.Deg2Rad) * 32.0f);
 					break;
 			}
 
-			encvx = VecPo.x - enx;
-			encvy = VecPo.y - eny;
+			encvx = apos.x - enx;
+			encvy = apos.y - eny;
 			envx += encvx;
 			envy += encvy;
-			enx = VecPo.x;
-			eny = VecPo.y;
+			enx = apos.x;
+			eny = apos.y;
 		}
 		else {
 			DeadZako();
