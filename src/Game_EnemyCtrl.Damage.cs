@@ -1,8 +1,6 @@
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Rnd=UnityEngine.Random;
 
 public partial class Game_EnemyCtrl : MonoBehaviour {
 
@@ -304,13 +302,13 @@ public partial class Game_EnemyCtrl : MonoBehaviour {
 					switch(Game_WarpJudge.level){
 						case 0:
 						case 1:
-							ena[1] = Rnd.Range(0,2) + 3;
+							ena[1] = Random.Range(0,2) + 3;
 							if(ena[1] == 4) ena[2] = 80f;
 							else ena[2] = 65f;
 							break;
 						case 2:
 						case 3:
-							ena[1] = Rnd.Range(0,3) + 3;
+							ena[1] = Random.Range(0,3) + 3;
 							if(ena[1] == 4) ena[2] = 70f;
 							else ena[2] = 55;
 							break;
